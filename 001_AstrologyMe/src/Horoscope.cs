@@ -39,12 +39,6 @@ namespace AstrologyMe
 				this.Sex = "Female";
 				
 			}
-			this.Time = HBirTime;
-			// Time2 is always one day after the birth time.
-			this.Time2 = this.Time.AddHours(24.0);
-			this.Location = HLocation;
-			this.Language = HLanguage;
-			Planets planets = new Planets(this.Location);
 			if (!IR)
 			{
 				if (HBirTime.Year < 2008 || HBirTime.Year > 2010)
@@ -52,6 +46,12 @@ namespace AstrologyMe
 					HBirTime = DateTime.Now;
 				}
 			}
+			this.Time = HBirTime;
+			// Time2 is always one day after the birth time.
+			this.Time2 = this.Time.AddHours(24.0);
+			this.Location = HLocation;
+			this.Language = HLanguage;
+			Planets planets = new Planets(this.Location);
 			this.AyanaStr = Planets.DegreeToString(planets.Aynamsa(this.Time, 0), false);
 			this.ThePlanet[0].Position = planets.Lagnam(this.Time);
 			this.SidTimeStr = Planets.DegreeToString(planets.SidTime, false);
@@ -388,7 +388,7 @@ namespace AstrologyMe
             // Index 0 of the split result is not drawn; the signs are read from indices 1 to 12,
             // so AstakStr needs at least 13 fields.
             string[] strArray = AstakStr.Split(new char[] { '·' });
-            if (ChartStyle == RasiCharStyle.South)
+            if (ChartStyle == RasiCharStyle.SouthIndian)
             {
                 // The South chart is a 4×4 grid. Cells are walked clockwise around the border
                 // starting top-left with sign 12, and the four centre cells are left empty.
@@ -440,11 +440,11 @@ namespace AstrologyMe
 			Graphics graphics = Graphics.FromImage(bitmap);
 			StringFormat stringFormat = new StringFormat(StringFormatFlags.NoClip);
 			SolidBrush drawBrush = new SolidBrush(Color.Black);
-			if (ChartStyle == RasiCharStyle.South)
+			if (ChartStyle == RasiCharStyle.SouthIndian)
 			{
 				stringFormat.LineAlignment = StringAlignment.Far;
 				stringFormat.Alignment = StringAlignment.Far;
-				string[] rasiStrings = this.BuildPlanetRasiStr(ChartNo, out rasiValue, RasiCharStyle.South);
+				string[] rasiStrings = this.BuildPlanetRasiStr(ChartNo, out rasiValue, RasiCharStyle.SouthIndian);
 				// Element 0 of the built strings is the chart heading, not a sign.
 				RasiHD = rasiStrings[0];
 				RectangleF drawBox = new RectangleF(0f, 0f, (float)(bitmap.Width / 4), (float)(bitmap.Height / 4));
@@ -464,7 +464,7 @@ namespace AstrologyMe
 			}
 			else
 			{
-				string[] rasiStrings = this.BuildPlanetRasiStr(ChartNo, out rasiValue, RasiCharStyle.North);
+				string[] rasiStrings = this.BuildPlanetRasiStr(ChartNo, out rasiValue, RasiCharStyle.NorthIndian);
 				stringFormat.LineAlignment = StringAlignment.Center;
 				stringFormat.Alignment = StringAlignment.Center;
 				RasiHD = rasiStrings[0];

@@ -8,11 +8,11 @@ namespace AstrologyMe
         /// <summary>
         /// South indian style.
         /// </summary>
-        South = 1,
+        SouthIndian = 1,
         /// <summary>
         /// North indian style.
         /// </summary>
-        North = 2
+        NorthIndian = 2
     }
     /// <summary>
     /// Footer shown below the rasi chart.

@@ -403,7 +403,7 @@ namespace ProphetME1
                         {
                             // Each string has the form "a?b". An empty second part is shown as
                             // "-".
-                            string[] Star = HPlRasiD[i].Split('?');
+                            string[] Star = HPlRasiD[i].Split('·');
                             if (Star[1] == string.Empty) Star[1] = "-";
                             listViewBhava.Items.Add(new ListViewItem(new string[] { (i + 1).ToString(), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,0], false), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,1], false), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,2], false), Star[0], Star[1] }));
                         }
@@ -418,7 +418,7 @@ namespace ProphetME1
                         labelShadV.Font = Font2;
                         listViewShedV.Font = Font1;
                         labelShadV.Text = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "HD50") + ", " + AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "P-Hd11");
-                        string[] PvrgasN = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "HD51").Split('?');
+                        string[] PvrgasN = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "HD51").Split('·');
                         listViewShedV.Clear();
                         for (int i = 0; i < 10; i++) listViewShedV.Columns.Add(PvrgasN[i], 50*ScaleW, HorizontalAlignment.Left);
                         for (int i = 0; i < 23; i++)
@@ -458,7 +458,7 @@ namespace ProphetME1
                         // Pa[0] is the header row and must have 14 '?'-separated fields. Pa[1] to
                         // Pa[8] are the eight data rows, each with at least 14 fields, because
                         // Star[13] is read.
-                        string[] KnI = Pa[0].Split('?');
+                        string[] KnI = Pa[0].Split('·');
                         listViewAstakV.Clear();
                         listViewAstakIm.Clear();
                         for (int i = 0; i < 14; i++)
@@ -467,7 +467,7 @@ namespace ProphetME1
                         }
                         for (int i = 1; i < 9; i++)
                         {
-                            string[] Star = Pa[i].Split('?');
+                            string[] Star = Pa[i].Split('·');
                             listViewAstakV.Items.Add(new ListViewItem(Star));
                             listViewAstakIm.Items.Add(new ListViewItem(Star[0] + " : " + Star[13]));
                             // Rows start at Pa[1], so the image index is i - 1. It matches the
@@ -499,13 +499,13 @@ namespace ProphetME1
                         {
                             // PapaStr[0] to [2] are the table rows. PapaStr[3] is a summary whose
                             // '?' separators are removed before it is shown in the label.
-                            string[] Str = HoroM.PapaValuesRasi.PapaStr[i].Split('?');
+                            string[] Str = HoroM.PapaValuesRasi.PapaStr[i].Split('·');
                             listViewPapam.Items.Add(new ListViewItem(Str));
                         }
                         listViewPapam.Font = Font1;
                         listViewPapam.Visible = true;
                         labelPapam.Font = Font2;
-                        labelPapam.Text = HoroM.PapaValuesRasi.PapaStr[3].Replace("?", "")+"\r\n";
+                        labelPapam.Text = HoroM.PapaValuesRasi.PapaStr[3].Replace("·", "")+"\r\n";
                     }
                     break;
                 case 8:
@@ -591,7 +591,7 @@ namespace ProphetME1
         {
             // MyPath is the install folder. The Data and Images subfolders are found relative to
             // it.
-            MyPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            MyPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             Microsoft.Win32.RegistryKey UserForm = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\SoldavoProphetMe\HoroOptions", true);
       
             // On first run the key is created and filled with defaults, so the reads below always
@@ -794,7 +794,7 @@ namespace ProphetME1
                     RasiImagePath = MyPath + "\\Images\\sRasiBW.jpg";
                 }
             }
-            return RasiImagePath;
+            return RasiImagePath.Replace('\\', System.IO.Path.DirectorySeparatorChar);
         }
 
         /// <summary>

@@ -435,7 +435,7 @@ namespace ProphetMobile
 			if ( MessageBox.Show("Do you want to SAVE this?", this.textBoxDist.Text, MessageBoxButtons.YesNo,MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
 				// The database is expected in a Data folder next to the executable.
-				string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+				string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 				string path = mypath + @"\Data\Latlon.sdf";
 				// Drops the "GMT" prefix, so "GMT+5:30" becomes "+5:30" and "GMT-4" becomes "-4".
 				string myTZval = comboBoxTZ.Text.Substring(3); 
@@ -512,10 +512,10 @@ namespace ProphetMobile
 		private bool ExistData()
 		{
 			bool ExistRec = false;
-			string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			// Matches on both state and place, so the same place name can be saved under different
 			// states. Get and Delete match on place alone.
-			SqlCeConnection mycrm = new SqlCeConnection("Data Source = '" + mypath + @"\Data\LatLon.sdf'");
+			SqlCeConnection mycrm = new SqlCeConnection("Data Source = '" + mypath + @"\Data\Latlon.sdf'");
 			SqlCeCommand mycmd = new SqlCeCommand("SELECT * FROM LatLon WHERE (STCOUNT=@STCOUNT AND PLACE = @PLACE)", mycrm);
 			mycmd.Parameters.Add("@STCOUNT", SqlDbType.NVarChar, 255, "STCOUNT").Value = this.textBoxState.Text;
 			mycmd.Parameters.Add("@PLACE", SqlDbType.NVarChar, 20, "PLACE").Value = this.textBoxDist.Text;
@@ -532,8 +532,8 @@ namespace ProphetMobile
 		private void buttonGetData_Click(object sender, System.EventArgs e)
 		{
 			bool ExistRec = false;
-			string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-			SqlCeConnection mycrm = new SqlCeConnection("Data Source = '" + mypath + @"\Data\LatLon.sdf'");
+			string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+			SqlCeConnection mycrm = new SqlCeConnection("Data Source = '" + mypath + @"\Data\Latlon.sdf'");
 			SqlCeCommand mycmd = new SqlCeCommand("SELECT * FROM LatLon WHERE (PLACE = @PLACE)", mycrm);
 			mycmd.Parameters.Add("@PLACE", SqlDbType.NVarChar, 20, "PLACE").Value = this.textBoxDist.Text;
 			mycrm.Open();
@@ -543,10 +543,10 @@ namespace ProphetMobile
 
 			if (ExistRec) 
 			{
-				// Ordinals assume the table columns are in the same order as the INSERT list:
-				// PLACE, STCOUNT, LAT1, LAT2, LATNS, LONG1, LONG2, LONGEW, TZHour, TZMin, TZName.
-				textBoxState.Text = mydr.GetString(1);
-				textBoxDist.Text = mydr.GetString(0);
+				// Ordinals follow the table's column order, as the horoscope screens read it:
+				// STCOUNT, PLACE, LAT1, LAT2, LATNS, LONG1, LONG2, LONGEW, TZHour, TZMin, TZName.
+				textBoxState.Text = mydr.GetString(0);
+				textBoxDist.Text = mydr.GetString(1);
 				textBoxLatDeg.Text = mydr.GetValue(2).ToString();
 				textBoxLatMin.Text = mydr.GetValue(3).ToString();
 				comboBoxNS.Text = mydr.GetString(4);
@@ -575,8 +575,8 @@ namespace ProphetMobile
 			if ( MessageBox.Show("Do you want to delete this record?", this.textBoxDist.Text, MessageBoxButtons.YesNo,MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
 				int ret = 0;
-				string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-				SqlCeConnection mycrm = new SqlCeConnection("Data Source = '" + mypath + @"\Data\LatLon.sdf'");
+				string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+				SqlCeConnection mycrm = new SqlCeConnection("Data Source = '" + mypath + @"\Data\Latlon.sdf'");
 				SqlCeCommand mycmd = new SqlCeCommand("DELETE FROM LatLon WHERE (PLACE = @PLACE)", mycrm);
 				mycmd.Parameters.Add("@PLACE", SqlDbType.NVarChar, 20, "PLACE").Value = this.textBoxDist.Text;
 				

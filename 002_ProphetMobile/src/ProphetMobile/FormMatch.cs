@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Microsoft.WindowsCE.Forms;
+using ScreenOrientation = Microsoft.WindowsCE.Forms.ScreenOrientation;
 using System.Data.SqlServerCe;
 
 namespace ProphetMobile
@@ -544,7 +545,7 @@ namespace ProphetMobile
         /// </summary>
         private void InitValues()
         {
-            MyPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            MyPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
             Microsoft.Win32.RegistryKey selectedkey;
 
@@ -734,7 +735,7 @@ namespace ProphetMobile
                 }
             }
 
-            return returnStr;
+            return returnStr.Replace('\\', System.IO.Path.DirectorySeparatorChar);
         }
 
         /// <summary>
@@ -1084,8 +1085,8 @@ namespace ProphetMobile
                         textBoxPapam.Text = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd82") + "\r\n";
                         // PapaStr[3] holds the total with its '?' separators removed. Entries 0 to
                         // 2 are split on '?' into the table rows below.
-                        textBoxPapam.Text += pmMHd + ": " + HoroF.PapaValuesRasi.PapaStr[3].Replace("?", "") + "\r\n";
-                        textBoxPapam.Text += pmFHd + ": " + HoroM.PapaValuesRasi.PapaStr[3].Replace("?", "") + "\r\n";
+                        textBoxPapam.Text += pmMHd + ": " + HoroF.PapaValuesRasi.PapaStr[3].Replace("·", "") + "\r\n";
+                        textBoxPapam.Text += pmFHd + ": " + HoroM.PapaValuesRasi.PapaStr[3].Replace("·", "") + "\r\n";
                         textBoxPapam.Text += MatchR.PapaSamya.ResultKujaStr + ", " + MatchR.PapaSamya.DifferenceStr + "\r\n";
                         textBoxPapam.Text += MatchR.PapaSamya.ResultPapaStr;
 
@@ -1102,7 +1103,7 @@ namespace ProphetMobile
 
                         for (int i = 0; i < 3; i++)
                         {
-                            string[] itemss = HoroF.PapaValuesRasi.PapaStr[i].Split('?');
+                            string[] itemss = HoroF.PapaValuesRasi.PapaStr[i].Split('·');
                             listViewPapaFM.Items.Add(new ListViewItem(itemss));
                         }
 
@@ -1117,7 +1118,7 @@ namespace ProphetMobile
 
                         for (int i = 0; i < 3; i++)
                         {
-                            string[] itemss = HoroM.PapaValuesRasi.PapaStr[i].Split('?');
+                            string[] itemss = HoroM.PapaValuesRasi.PapaStr[i].Split('·');
                             listViewPapaM.Items.Add(new ListViewItem(itemss));
                         }
 
