@@ -415,7 +415,7 @@ namespace AstrologyMe
                 double passed = NormalizeDegree(Sun(ingress) - (sign - 1) * 30.0 + 180.0) - 180.0;
                 ingress = ingress.AddDays(-passed / 0.9856);
             }
-            result.Date = (Time.Date - ingress.Date).Days + 1;
+            result.Date = (day - ingress.Date).Days + 1;
             result.Year = Time.Year - 825;
             if (Time.Month >= 8 && result.Month <= 5)
             {
