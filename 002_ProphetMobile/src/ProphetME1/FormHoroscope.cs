@@ -268,12 +268,12 @@ namespace ProphetME1
         /// <summary>
         /// A page's own control being visible means that page is already built for the current
         /// chart. It is then left alone, and SetFlagsDirty hides it again to force a rebuild.
-        /// listViewFace.Visible also means Apply has been pressed since the last input change, so
-        /// no page is built from a stale or null HoroM.
+        /// A disabled Apply means Apply has been pressed since the last input change, so no page
+        /// is built from a stale or null HoroM (listViewFace, on a hidden page, reads as hidden).
         /// </summary>
         private void tabControl2_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            if (!listViewFace.Visible)
+            if (menuItemAppely.Enabled)
             {
                 MessageBox.Show("Changes have been done! Press [Apply] before next page", "Prophet Mobile Edition");
                 return;

@@ -1001,10 +1001,10 @@ namespace ProphetMobile
 
         private void tabControlMatch_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // Every result page is rebuilt only after Apply. Hidden Face list means inputs changed
+            // Every result page is rebuilt only after Apply. An enabled Apply means inputs changed
             // since the last Apply, or Apply was never pressed, so HoroF, HoroM and MatchR may be
             // stale or null; leaving here keeps the other cases from reading them.
-            if (listViewFace.Visible == false) {MessageBox.Show("Changes have been done! Press [Apply] before next page", "Prophet Mobile Edition");   return; }
+            if (menuItemApply.Enabled) {MessageBox.Show("Changes have been done! Press [Apply] before next page", "Prophet Mobile Edition");   return; }
 
             switch (tabControlMatch.SelectedIndex)
             {
