@@ -107,5 +107,36 @@ namespace Tests
             Assert.Equal("337", ashtaka[8].Split('·')[13]);
             for (int i = 0; i < 3; i++) Assert.Equal(8, horoscope.PapaValuesRasi.PapaStr[i].Split('·').Length);
         }
+
+        [Theory]
+        [InlineData("MAL")]
+        [InlineData("HIN")]
+        [InlineData("TML")]
+        [InlineData("KAN")]
+        [InlineData("TLG")]
+        [InlineData("ENG")]
+        public void EveryNameAndHeadingIsWrittenInEachLanguage(string language)
+        {
+            string texts = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Horoscope).Assembly.Location), "Data");
+            string[,] columns =
+            {
+                { "Texts.sdf", "HEDS", "HED" }, { "Texts.sdf", "PLANETS", "PLNT" }, { "Texts.sdf", "PLANETS", "SPLNT" }, { "Texts.sdf", "RASIS", "Rasi" },
+                { "Texts.sdf", "NAKSHATRA", "NAK" }, { "Texts.sdf", "NAKSHATRA", "Mis1" }, { "Texts.sdf", "NAKSHATRA", "Mis2" }, { "Texts.sdf", "TITHI", "TIT" },
+                { "Texts.sdf", "TITHI", "KAR1" }, { "Texts.sdf", "TITHI", "KAR2" }, { "Texts.sdf", "YOGA", "YOG" }, { "Texts.sdf", "DHASA", "DHASA" },
+                { "Texts.sdf", "DAYS", "DAY" }, { "Predictions.sdf", "PredRefHed", "RWhat" }, { "Predictions.sdf", "DhasaPhal20", "Phal" }, { "Predictions.sdf", "RasiPhalM", "Detl" }
+            };
+            for (int i = 0; i < columns.GetLength(0); i++)
+            {
+                System.Data.SqlServerCe.SqlCeConnection connection = new System.Data.SqlServerCe.SqlCeConnection("Data Source = '" + System.IO.Path.Combine(texts, columns[i, 0]) + "'");
+                connection.Open();
+                System.Data.SqlServerCe.SqlCeDataReader reader = new System.Data.SqlServerCe.SqlCeCommand("SELECT COUNT(*) FROM " + columns[i, 1] + " WHERE COALESCE(" + columns[i, 2] + language + ", '') = ''", connection).ExecuteReader();
+                reader.Read();
+                Assert.True(0L == (long)reader.GetValue(0), columns[i, 1] + "." + columns[i, 2] + language);
+                reader.Close();
+                connection.Close();
+            }
+            Horoscope horoscope = new Horoscope("xxx", true, Birth, Trivandrum, language, false);
+            Assert.Equal(GetSqlCeData.GetSqlData("NAKSHATRA", "NAK" + language, "IdStr", "S21"), horoscope.ThePlanet[2].RasiStar);
+        }
     }
 }

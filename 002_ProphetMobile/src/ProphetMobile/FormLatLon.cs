@@ -117,7 +117,7 @@ namespace ProphetMobile
 			// 
 			this.buttonGetData.Location = new System.Drawing.Point(206, 25);
 			this.buttonGetData.Name = "buttonGetData";
-			this.buttonGetData.Size = new System.Drawing.Size(30, 20);
+			this.buttonGetData.Size = new System.Drawing.Size(30, 23);
 			this.buttonGetData.TabIndex = 4;
 			this.buttonGetData.Text = "Get";
 			this.buttonGetData.Click += new System.EventHandler(this.buttonGetData_Click);

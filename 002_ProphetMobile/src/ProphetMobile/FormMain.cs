@@ -320,7 +320,7 @@ namespace ProphetMobile
             // 
             this.buttonRegister.Location = new System.Drawing.Point(145, 22);
             this.buttonRegister.Name = "buttonRegister";
-            this.buttonRegister.Size = new System.Drawing.Size(72, 20);
+            this.buttonRegister.Size = new System.Drawing.Size(72, 23);
             this.buttonRegister.TabIndex = 24;
             this.buttonRegister.Text = "Register";
             this.buttonRegister.Click += new System.EventHandler(this.buttonRegister_Click_1);
