@@ -116,6 +116,11 @@ namespace AstrologyMe
         {
             double JD = JulianDay(Time);
             SidTime = LocalSiderealTime(JD) / 15.0;
+            return SiderealAscendant(JD);
+        }
+
+        private double SiderealAscendant(double JD)
+        {
             double mc;
             return NormalizeDegree(TropicalAscendant(JD, out mc) - AyanamsaAt(JD));
         }
@@ -369,9 +374,7 @@ namespace AstrologyMe
                 firstLord = ((int)day.DayOfWeek + 4) % 7;
             }
             int part = (6 - firstLord + 7) % 7;
-            double mc;
-            double JD = JulianDay(start.AddTicks((end - start).Ticks / 8 * part));
-            return NormalizeDegree(TropicalAscendant(JD, out mc) - AyanamsaAt(JD));
+            return SiderealAscendant(JulianDay(start.AddTicks((end - start).Ticks / 8 * part)));
         }
         #endregion
 
@@ -394,7 +397,7 @@ namespace AstrologyMe
             else
             {
                 result.AfterSunSet = true;
-                since = Time - SunSet(day);
+                since = Time - (Time < rise ? SunSet(day) : set);
             }
             int vinazika = (int)(since.TotalSeconds / 24.0);
             result.Nazika = vinazika / 60;
@@ -543,7 +546,7 @@ namespace AstrologyMe
         public int[,] AshtaVargam(DateTime Time)
         {
             double rahu, kethu;
-            double[] givers = { Sun(Time), MoonRahuKethu(Time, out rahu, out kethu), Mars(Time), Mercury(Time), Jupitar(Time), Venus(Time), Saturn(Time), Lagnam(Time) };
+            double[] givers = { Sun(Time), MoonRahuKethu(Time, out rahu, out kethu), Mars(Time), Mercury(Time), Jupitar(Time), Venus(Time), Saturn(Time), SiderealAscendant(JulianDay(Time)) };
             int[,] points = new int[8, 12];
             for (int p = 0; p < 7; p++)
             {
