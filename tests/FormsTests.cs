@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -22,6 +23,29 @@ namespace Tests
         private static object Call(object form, string name, params object[] args)
         {
             return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        /// <summary>Answers Yes to each message box the screens show, and keeps its text.</summary>
+        private sealed class MessageBoxes : IDisposable
+        {
+            public readonly List<string> Shown = new List<string>();
+            private readonly Timer timer = new Timer { Interval = 50 };
+
+            public MessageBoxes()
+            {
+                Type box = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == box).ToList())
+                    {
+                        Shown.Add((string)Get(form, "msgbox_text"));
+                        form.DialogResult = DialogResult.Yes;
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() { timer.Dispose(); }
         }
 
         private static void SetOptions(string language, string style, string image)
@@ -153,6 +177,18 @@ namespace Tests
                 Assert.Equal(10, ((ListView)Get(form, "listViewStarMatch")).Items.Count);
                 Assert.Contains("The match is", ((TextBox)Get(form, "textBoxFinal")).Text);
             }
+            // A saved place that has since been deleted leaves the screen open on the trial dates.
+            Registry.CurrentUser.CreateSubKey(OptionsKey).SetValue("DistrictF", "DELETED PLACE");
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ProphetMobile.FormMatch form = new ProphetMobile.FormMatch())
+            {
+                form.Show();
+                Assert.False(form.IsDisposed);
+                Assert.DoesNotContain(boxes.Shown, text => text.Contains("SQL ServerCE"));
+                Assert.Equal(new DateTime(2009, 12, 31), ((DateTimePicker)Get(form, "dateTimePickerM")).MaxDate);
+                Call(form, "menuItemApply_Click", null, EventArgs.Empty);
+                Assert.True(((ListView)Get(form, "listViewFace")).Visible);
+            }
         }
 
         [Fact]
@@ -170,6 +206,37 @@ namespace Tests
                 Assert.Equal("E", ((ComboBox)Get(form, "comboBoxEW")).Text);
                 Assert.Equal("GMT+5:45", ((ComboBox)Get(form, "comboBoxTZ")).Text);
                 Assert.Equal("NPT", ((TextBox)Get(form, "textBoxTZname")).Text);
+            }
+        }
+
+        [Fact]
+        public void PlaceEditorSavesAPlaceUnderEachStateAndDeletesOnlyTheOneShown()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ProphetMobile.FormLatLon form = new ProphetMobile.FormLatLon())
+            {
+                form.Show();
+                ((TextBox)Get(form, "textBoxDist")).Text = "TESTPLACE";
+                ((TextBox)Get(form, "textBoxState")).Text = "TEST ONE";
+                ((TextBox)Get(form, "textBoxLatMin")).Text = "10";
+                ((TextBox)Get(form, "textBoxLonDeg")).Text = "76";
+                ((TextBox)Get(form, "textBoxLonMin")).Text = "5";
+                // An empty degree is reported, not a crash.
+                Call(form, "buttonSave_Click", null, EventArgs.Empty);
+                Assert.Equal("Record not saved!", boxes.Shown.Last());
+                ((TextBox)Get(form, "textBoxLatDeg")).Text = "9";
+                Call(form, "buttonSave_Click", null, EventArgs.Empty);
+                ((TextBox)Get(form, "textBoxState")).Text = "TEST TWO";
+                Call(form, "buttonSave_Click", null, EventArgs.Empty);
+                Assert.Equal("Record saved to database", boxes.Shown.Last());
+                ((TextBox)Get(form, "textBoxState")).Text = "TEST ONE";
+                Call(form, "buttonDelete_Click", null, EventArgs.Empty);
+                Assert.Equal("Record deleted from database", boxes.Shown.Last());
+                Call(form, "buttonGetData_Click", null, EventArgs.Empty);
+                Assert.Equal("TEST TWO", ((TextBox)Get(form, "textBoxState")).Text);
+                Assert.Equal("9", ((TextBox)Get(form, "textBoxLatDeg")).Text);
+                Call(form, "buttonDelete_Click", null, EventArgs.Empty);
+                Assert.Equal("Record deleted from database", boxes.Shown.Last());
             }
         }
     }

@@ -424,6 +424,9 @@ namespace AstrologyMe
                 graphics.DrawString(strArray[11], drawFont, brush, (float)(bitmap.Width * 7 / 8), (float)(bitmap.Height / 4), stringFormat);
                 graphics.DrawString(strArray[12], drawFont, brush, (float)(bitmap.Width * 3 / 4), (float)(bitmap.Height / 8), stringFormat);
             }
+            brush.Dispose();
+            stringFormat.Dispose();
+            graphics.Dispose();
             return bitmap;
         }
 
@@ -501,6 +504,9 @@ namespace AstrologyMe
 				layoutRectangle.Y = bitmap.Height * 3 / 4;
 				graphics.DrawString(rasiStrings[5], drawFont, drawBrush, layoutRectangle, stringFormat);
 			}
+			drawBrush.Dispose();
+			stringFormat.Dispose();
+			graphics.Dispose();
 			return bitmap;
 		}
 

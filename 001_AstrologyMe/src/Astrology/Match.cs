@@ -135,8 +135,8 @@ namespace Astrology
             DasaMatch.EqualDasaResult = Results.Good;
             DasaMatch.EqualDasaStr = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd114");
             // Periods with the same DasaNo clash when their spans meet. This happens when the male
-            // period starts inside the female one, or when it ends inside the female one. Only the
-            // female period is filtered by today's date here.
+            // period starts inside the female one, when it ends inside the female one, or when it
+            // holds the whole female one. Only the female period is filtered by today's date here.
             for (int i = 0; i < 8; i++)
             {
                 if (DasaMatch.FemaleDasaList[i].EndDT >= DateTime.Today)
@@ -165,6 +165,15 @@ namespace Astrology
                                 }
 
                                 DasaMatch.EqualDasaStr += DasaMatch.MaleDasaList[j].DasaName + ": " + DasaMatch.FemaleDasaList[i].StartDT.ToString("dd-MM-yyyy") + "..." + DasaMatch.MaleDasaList[j].EndDT.ToString("dd-MM-yyyy") + ", ";
+                            }
+                            else if (DasaMatch.MaleDasaList[j].StartDT < DasaMatch.FemaleDasaList[i].StartDT && DasaMatch.MaleDasaList[j].EndDT > DasaMatch.FemaleDasaList[i].EndDT)
+                            {
+                                if (DasaMatch.EqualDasaResult == Results.Good)
+                                {
+                                    DasaMatch.EqualDasaResult = Results.Bad;
+                                    DasaMatch.EqualDasaStr += " " + stringArray[0] + ". ";
+                                }
+                                DasaMatch.EqualDasaStr += DasaMatch.MaleDasaList[j].DasaName + ": " + DasaMatch.FemaleDasaList[i].StartDT.ToString("dd-MM-yyyy") + "..." + DasaMatch.FemaleDasaList[i].EndDT.ToString("dd-MM-yyyy") + ", ";
                             }
                         }
                     }

@@ -90,8 +90,9 @@ namespace ProphetME1
             if (st != null)
             {
                 st.SetValue("Time", dateTimePicker1.Value);
-                st.SetValue("State", comboBoxState.SelectedItem);
-                st.SetValue("District", comboBoxDist.SelectedItem);
+                st.SetValue("State", comboBoxState.Text);
+                st.SetValue("District", comboBoxDist.Text);
+                st.Close();
             }
 
             // Apply stays disabled until an input changes, and SetFlagsDirty enables it again.
@@ -134,7 +135,7 @@ namespace ProphetME1
             listViewFace.Items.Add(new ListViewItem(new string[] { "", MalStuff.Time }));
             listViewFace.Items.Add(new ListViewItem(new string[] { "", MalStuff.Ayanam + ", " + MalStuff.Rethu }));
             listViewFace.Items.Add(new ListViewItem(new string[] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd8"), HoroM.SunRise.ToString("hh:mm:ss") }));
-            listViewFace.Items.Add(new ListViewItem(new string[] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd9"), HoroM.SunSet.ToString("hh:mm:ss") }));
+            listViewFace.Items.Add(new ListViewItem(new string[] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd9"), HoroM.SunSet.ToString("HH:mm:ss") }));
             listViewFace.Items.Add(new ListViewItem(new string[] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd20"), HoroM.AyanaStr }));
             listViewFace.Items.Add(new ListViewItem(new string[] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd21"), HoroM.SidTimeStr }));
             tabControl2.SelectedIndex = 0;
@@ -202,7 +203,7 @@ namespace ProphetME1
             InitValues();
             // This is 2 when the form is scaled at 192 DPI and 1 otherwise. Every column width and
             // image size below is multiplied by it, so a 100-pixel column becomes 200.
-            ScaleW =(int) (this.AutoScaleDimensions.Width==192? 2:1);
+            ScaleW =(int) (this.CurrentAutoScaleDimensions.Width==192? 2:1);
 
         }
 
@@ -259,10 +260,14 @@ namespace ProphetME1
                 comboBoxState.Text = myReader.GetString(0);
                 comboBoxDist.Text = myReader.GetString(1);
                 LatLonTz.Text = myReader.GetValue(2) + ":" + myReader.GetValue(3) + " " + myReader.GetString(4) + "|" + myReader.GetValue(5) + ":" + myReader.GetValue(6) + " " + myReader.GetString(7) + "|" + myReader.GetString(8) + ":" + myReader.GetValue(9) + ", " + myReader.GetString(10) + "|";
+            }
+            catch { MessageBox.Show("Error in Latitude Longitude of this place, Please select another place "); }
+            finally
+            {
+                myReader.Close();
                 myCommand.Dispose();
                 myConnection.Dispose();
             }
-            catch { MessageBox.Show("Error in Latitude Longitude of this place, Please select another place "); }
         }
 
         /// <summary>
@@ -313,6 +318,8 @@ namespace ProphetME1
                          string TopTxt = "";
                         listViewChart.Clear();
                         listViewChart.Font = Font2;
+                        // The pictures of the last rebuild are let go before ten new ones are made.
+                        if (listViewChart.LargeImageList != null) listViewChart.LargeImageList.Dispose();
                         ImageList imageList1 = new ImageList();
                         // The divisions are drawn in the order 0, 4, 2, 3, 5, 6, 7, 9, 10, 11. The
                         // caption of each item comes back through TopTxt from the same call.
@@ -453,6 +460,7 @@ namespace ProphetME1
                     {
                         listViewAstakV.Font = Font1;
                         listViewAstakIm.Font = Font1;
+                        if (listViewAstakIm.LargeImageList != null) listViewAstakIm.LargeImageList.Dispose();
                         ImageList imageListA = new ImageList();
                         string[] Pa = HoroM.BuildAshtavargaString(HoroM.AshVarga);
                         // Pa[0] is the header row and must have 14 '?'-separated fields. Pa[1] to
@@ -683,10 +691,14 @@ namespace ProphetME1
                 myCommand.Parameters.Add("@PARA", SqlDbType.NVarChar, 255, "PLACE").Value = comboBoxDist.Text;
                 myConnection.Open();
                 myReader = myCommand.ExecuteReader();
-                myReader.Read();
-                comboBoxState.Text = myReader.GetString(0);
-                comboBoxDist.Text = myReader.GetString(1);
-                LatLonTz.Text = myReader.GetValue(2) + ":" + myReader.GetValue(3) + " " + myReader.GetString(4) + "|" + myReader.GetValue(5) + ":" + myReader.GetValue(6) + " " + myReader.GetString(7) + "|" + myReader.GetString(8) + ":" + myReader.GetValue(9) + ", " + myReader.GetString(10) + "|";
+                // A saved place that is no longer in the list gives no row; the label then keeps
+                // what the place handler set.
+                if (myReader.Read())
+                {
+                    comboBoxState.Text = myReader.GetString(0);
+                    comboBoxDist.Text = myReader.GetString(1);
+                    LatLonTz.Text = myReader.GetValue(2) + ":" + myReader.GetValue(3) + " " + myReader.GetString(4) + "|" + myReader.GetValue(5) + ":" + myReader.GetValue(6) + " " + myReader.GetString(7) + "|" + myReader.GetString(8) + ":" + myReader.GetValue(9) + ", " + myReader.GetString(10) + "|";
+                }
 
                 myCommand.Dispose();
                 myConnection.Dispose();
@@ -695,7 +707,9 @@ namespace ProphetME1
                 // Any failure opening or reading the place database ends up here and closes the
                 // form.
                 MessageBox.Show("Install SQL ServerCE 3.5 (file:sqlce.ppc.wce5.armv4i.CAB) to proceed.\r\n. ", "SQL ServerCE 3.5 not found"); 
+                UserForm.Close();
                 this.Close(); this.Dispose();
+                return;
             }
 
             if (isReg)
@@ -716,6 +730,7 @@ namespace ProphetME1
             // fails, the picker keeps its current value.
             try { dateTimePicker1.Value = DateTime.Parse((string)UserForm.GetValue("Time", DateTime.Now)); }
             catch { }
+            UserForm.Close();
         }
 
         /// <summary>

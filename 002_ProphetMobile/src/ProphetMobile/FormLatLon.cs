@@ -496,6 +496,11 @@ namespace ProphetMobile
 							MessageBox.Show("Record not saved!" , this.textBoxDist.Text);
 						}
 					}
+					catch
+					{
+						// A degree or minute box that is empty or not a number.
+						MessageBox.Show("Record not saved!" , this.textBoxDist.Text);
+					}
 					finally
 					{
 						if (mycmd != null) ((IDisposable)mycmd).Dispose();
@@ -514,7 +519,7 @@ namespace ProphetMobile
 			bool ExistRec = false;
 			string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			// Matches on both state and place, so the same place name can be saved under different
-			// states. Get and Delete match on place alone.
+			// states. Delete matches the same way; Get matches on place alone.
 			SqlCeConnection mycrm = new SqlCeConnection("Data Source = '" + mypath + @"\Data\Latlon.sdf'");
 			SqlCeCommand mycmd = new SqlCeCommand("SELECT * FROM LatLon WHERE (STCOUNT=@STCOUNT AND PLACE = @PLACE)", mycrm);
 			mycmd.Parameters.Add("@STCOUNT", SqlDbType.NVarChar, 255, "STCOUNT").Value = this.textBoxState.Text;
@@ -577,12 +582,12 @@ namespace ProphetMobile
 				int ret = 0;
 				string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 				SqlCeConnection mycrm = new SqlCeConnection("Data Source = '" + mypath + @"\Data\Latlon.sdf'");
-				SqlCeCommand mycmd = new SqlCeCommand("DELETE FROM LatLon WHERE (PLACE = @PLACE)", mycrm);
+				SqlCeCommand mycmd = new SqlCeCommand("DELETE FROM LatLon WHERE (STCOUNT=@STCOUNT AND PLACE = @PLACE)", mycrm);
+				mycmd.Parameters.Add("@STCOUNT", SqlDbType.NVarChar, 255, "STCOUNT").Value = this.textBoxState.Text;
 				mycmd.Parameters.Add("@PLACE", SqlDbType.NVarChar, 20, "PLACE").Value = this.textBoxDist.Text;
 				
 				mycrm.Open();
-				// Returns the number of rows removed. This can be more than one, because every row
-				// with this place name is deleted whatever its state.
+				// Returns the number of rows removed: the one row of this state and place.
 				ret = mycmd.ExecuteNonQuery();
 				if (ret > 0 )
 				{

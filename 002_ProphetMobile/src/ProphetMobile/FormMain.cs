@@ -364,6 +364,7 @@ namespace ProphetMobile
             Form fHoroscope = new ProphetME1.FormHoroscope();
             // Shown modally, so the main form waits until the horoscope form closes.
             fHoroscope.ShowDialog();
+            fHoroscope.Dispose();
         }
 
         private void menuItemExit_Click(object sender, EventArgs e)
@@ -378,6 +379,7 @@ namespace ProphetMobile
         {
             Form fMatch = new FormMatch();
             fMatch.ShowDialog();
+            fMatch.Dispose();
         }
 
 
@@ -440,6 +442,7 @@ namespace ProphetMobile
             if (MyKey != null)
             {
                 MyKey.SetValue("Language",strLng);
+                MyKey.Close();
             }
 
         }
@@ -457,6 +460,7 @@ namespace ProphetMobile
                 // The font size is saved as the item's text, such as "12". FormMain_Load reads it
                 // back with Convert.ToInt16, so item texts must stay numeric.
                 MyKey.SetValue("FontSize", ((MenuItem)sender).Text);
+                MyKey.Close();
             }
             
         }
@@ -474,6 +478,7 @@ namespace ProphetMobile
                 // Saves "With Image" or "No Image". On load, anything other than "With Image"
                 // ticks No Image.
                 MyKey.SetValue("ChartImage", ((MenuItem)sender).Text);
+                MyKey.Close();
             }
         }
 
@@ -490,6 +495,7 @@ namespace ProphetMobile
                 // Saves "South Indian" or "North Indian". On load, anything other than "North
                 // Indian" ticks South Indian.
                 MyKey.SetValue("chStyle", ((MenuItem)sender).Text);
+                MyKey.Close();
             }
 
         }
@@ -605,6 +611,7 @@ namespace ProphetMobile
                 labelMain.Text += "Date range is limited between  01/01/2008 to 31/12/2009. Please register your copy to lift the date limit.";
                 this.buttonRegister.Visible = true;
             }
+            MyKey.Close();
         }
 
 
@@ -683,12 +690,14 @@ namespace ProphetMobile
             // the next start.
             Form fReg = new ProphetME1.FormRegister();
             fReg.ShowDialog();
+            fReg.Dispose();
         }
 
         private void menuItem2_Click(object sender, EventArgs e)
         {
             Form FormLatLon = new FormLatLon();
             FormLatLon.ShowDialog();
+            FormLatLon.Dispose();
         }
 
  

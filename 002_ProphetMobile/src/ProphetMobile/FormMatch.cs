@@ -522,7 +522,7 @@ namespace ProphetMobile
         {
             // Column widths and chart sizes elsewhere are written for 96 dpi and multiplied by
             // ScaleW, so at 192 dpi a width of 100 becomes 200. Any other dpi keeps a factor of 1.
-            if (AutoScaleDimensions.Width == 192)
+            if (CurrentAutoScaleDimensions.Width == 192)
             {
                 ScaleW = 2;
             }
@@ -633,16 +633,17 @@ namespace ProphetMobile
                 myConnection.Open();
 
                 dataReader = dbSelectCommand.ExecuteReader();
-                // Read's result is not checked; if the place is missing, the GetString calls below
-                // throw and the catch below runs.
-                dataReader.Read();
-
-                comboBoxStateF.Text = dataReader.GetString(0);
-                comboBoxDistF.Text = dataReader.GetString(1);
-                // The label keeps latitude, longitude and time zone separated by '|', with a
-                // trailing '|'. menuItemApply_Click splits on '|' and uses items 0 to 2, so this
-                // layout must match the default text set in InitializeComponent.
-                LatLonTzF.Text = dataReader.GetValue(2).ToString() + ":" + dataReader.GetValue(3).ToString() + " " + dataReader.GetString(4) + "|" + dataReader.GetValue(5).ToString() + ":" + dataReader.GetValue(6).ToString() + " " + dataReader.GetString(7) + "|" + dataReader.GetString(8) + ":" + dataReader.GetValue(9).ToString() + ", " + dataReader.GetString(10) + "|";
+                // A saved place that is no longer in the list gives no row; the label then keeps
+                // what the district handler set.
+                if (dataReader.Read())
+                {
+                    comboBoxStateF.Text = dataReader.GetString(0);
+                    comboBoxDistF.Text = dataReader.GetString(1);
+                    // The label keeps latitude, longitude and time zone separated by '|', with a
+                    // trailing '|'. menuItemApply_Click splits on '|' and uses items 0 to 2, so
+                    // this layout must match the default text set in InitializeComponent.
+                    LatLonTzF.Text = dataReader.GetValue(2).ToString() + ":" + dataReader.GetValue(3).ToString() + " " + dataReader.GetString(4) + "|" + dataReader.GetValue(5).ToString() + ":" + dataReader.GetValue(6).ToString() + " " + dataReader.GetString(7) + "|" + dataReader.GetString(8) + ":" + dataReader.GetValue(9).ToString() + ", " + dataReader.GetString(10) + "|";
+                }
 
                 dataReader.Close();
 
@@ -657,11 +658,12 @@ namespace ProphetMobile
                 myConnection.Open();
 
                 dataReader = dbSelectCommand.ExecuteReader();
-                dataReader.Read();
-
-                comboBoxStateM.Text = dataReader.GetString(0);
-                comboBoxDistM.Text = dataReader.GetString(1);
-                LatLonTzM.Text = dataReader.GetValue(2).ToString() + ":" + dataReader.GetValue(3).ToString() + " " + dataReader.GetString(4) + "|" + dataReader.GetValue(5).ToString() + ":" + dataReader.GetValue(6).ToString() + " " + dataReader.GetString(7) + "|" + dataReader.GetString(8) + ":" + dataReader.GetValue(9).ToString() + ", " + dataReader.GetString(10) + "|";
+                if (dataReader.Read())
+                {
+                    comboBoxStateM.Text = dataReader.GetString(0);
+                    comboBoxDistM.Text = dataReader.GetString(1);
+                    LatLonTzM.Text = dataReader.GetValue(2).ToString() + ":" + dataReader.GetValue(3).ToString() + " " + dataReader.GetString(4) + "|" + dataReader.GetValue(5).ToString() + ":" + dataReader.GetValue(6).ToString() + " " + dataReader.GetString(7) + "|" + dataReader.GetString(8) + ":" + dataReader.GetValue(9).ToString() + ", " + dataReader.GetString(10) + "|";
+                }
 
                 dataReader.Close();
                 myConnection.Close();
@@ -673,8 +675,10 @@ namespace ProphetMobile
             catch
             {
                 MessageBox.Show("Install SQL ServerCE 3.5 (file:sqlce.ppc.wce5.armv4i.CAB) to proceed.\r\n. ", "SQL ServerCE 3.5 not found");
+                selectedkey.Close();
                 Close();
                 Dispose();
+                return;
             }
 
             // Unregistered copies may only enter dates from 2008 to 2009, the same range set in
@@ -703,6 +707,7 @@ namespace ProphetMobile
                 dateTimePickerM.Value = DateTime.Parse((string)selectedkey.GetValue("TimeM", (DateTime.Now)));
             }
             catch { }
+            selectedkey.Close();
         }
 
         /// <summary>
@@ -867,13 +872,16 @@ namespace ProphetMobile
                 comboBoxStateF.Text = dataReader.GetString(0);
                 comboBoxDistF.Text = dataReader.GetString(1);
                 LatLonTzF.Text = dataReader.GetValue(2).ToString() + ":" + dataReader.GetValue(3).ToString() + " " + dataReader.GetString(4) + "|" + dataReader.GetValue(5).ToString() + ":" + dataReader.GetValue(6).ToString() + " " + dataReader.GetString(7) + "|" + dataReader.GetString(8) + ":" + dataReader.GetValue(9).ToString() + ", " + dataReader.GetString(10) + "|";
-
-                dbSelectCommand.Dispose();
-                myConnection.Dispose();
             }
             catch
             {
                 MessageBox.Show("Error in Latitude Longitude of this place, Please select another place ");
+            }
+            finally
+            {
+                dataReader.Close();
+                dbSelectCommand.Dispose();
+                myConnection.Dispose();
             }
         }
 
@@ -892,13 +900,16 @@ namespace ProphetMobile
                 comboBoxStateM.Text = dataReader.GetString(0);
                 comboBoxDistM.Text = dataReader.GetString(1);
                 LatLonTzM.Text = dataReader.GetValue(2).ToString() + ":" + dataReader.GetValue(3).ToString() + " " + dataReader.GetString(4) + "|" + dataReader.GetValue(5).ToString() + ":" + dataReader.GetValue(6).ToString() + " " + dataReader.GetString(7) + "|" + dataReader.GetString(8) + ":" + dataReader.GetValue(9).ToString() + ", " + dataReader.GetString(10) + "|";
-
-                dbSelectCommand.Dispose();
-                myConnection.Dispose();
             }
             catch
             {
                 MessageBox.Show("Error in Latitude Longitude of this place, Please select another place ");
+            }
+            finally
+            {
+                dataReader.Close();
+                dbSelectCommand.Dispose();
+                myConnection.Dispose();
             }
         }
 
@@ -917,12 +928,13 @@ namespace ProphetMobile
             if (mYregKey != null)
             {
                 mYregKey.SetValue("TimeF", dateTimePickerF.Value);
-                mYregKey.SetValue("StateF", comboBoxStateF.SelectedItem);
-                mYregKey.SetValue("DistrictF", comboBoxDistF.SelectedItem);
+                mYregKey.SetValue("StateF", comboBoxStateF.Text);
+                mYregKey.SetValue("DistrictF", comboBoxDistF.Text);
 
                 mYregKey.SetValue("TimeM", dateTimePickerM.Value);
-                mYregKey.SetValue("StateM", comboBoxStateM.SelectedItem);
-                mYregKey.SetValue("DistrictM", comboBoxDistM.SelectedItem);
+                mYregKey.SetValue("StateM", comboBoxStateM.Text);
+                mYregKey.SetValue("DistrictM", comboBoxDistM.Text);
+                mYregKey.Close();
             }
 
             // Apply stays disabled until an input changes and SetFlagsDirty turns it back on.
@@ -989,7 +1001,7 @@ namespace ProphetMobile
             listViewFace.Items.Add(new ListViewItem(
                 new string[3] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd8"), HoroF.SunRise.ToString("hh:mm:ss"), HoroM.SunRise.ToString("hh:mm:ss") }));
             listViewFace.Items.Add(new ListViewItem(
-                new string[3] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd9"), HoroF.SunSet.ToString("hh:mm:ss"), HoroM.SunSet.ToString("hh:mm:ss") }));
+                new string[3] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd9"), HoroF.SunSet.ToString("HH:mm:ss"), HoroM.SunSet.ToString("HH:mm:ss") }));
 
             listViewFace.Visible = true;
             tabControlMatch.SelectedIndex = 1;
@@ -1020,6 +1032,7 @@ namespace ProphetMobile
                         listViewChart.Clear();
                         listViewChart.Font = Font2;
 
+                        if (listViewChart.LargeImageList != null) listViewChart.LargeImageList.Dispose();
                         ImageList Imagls = new ImageList();
 
                         // Charts come in pairs, woman then man: first with the value 0, then with
