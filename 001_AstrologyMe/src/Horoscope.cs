@@ -78,7 +78,7 @@ namespace AstrologyMe
 				// Sign numbers run 1 to 12 because the position is assumed to be in [0, 360).
 				this.ThePlanet[i].RasiNumber = (int)(this.ThePlanet[i].Position / 30.0) + 1;
 				this.ThePlanet[i].RasiName = GetSqlCeData.GetSqlData("RASIS", "Rasi" + this.Language, "IdStr", "RASI" + this.ThePlanet[i].RasiNumber.ToString());
-				this.ThePlanet[i].RasiDegree = Planets.DegreeToString(this.ThePlanet[i].Position - (double)(this.ThePlanet[i].RasiNumber - 1) * 30.0, true);
+				this.ThePlanet[i].RasiDegree = Planets.DegreeToString(this.ThePlanet[i].Position - (this.ThePlanet[i].RasiNumber - 1) * 30.0, true);
 				this.ThePlanet[i].DegreeString = Planets.DegreeToString(this.ThePlanet[i].Position, false);
 				// Multiplying by 3/40 divides by 13°20', giving a star index of 0 to 26. The
 				// fraction times 4 gives pada 1 to 4. Example: 20° gives 1.5, which is star 1,
@@ -107,7 +107,7 @@ namespace AstrologyMe
 				this.ThePlanet[i].LongName = GetSqlCeData.GetSqlData("HEDS", "HED" + this.Language, "IdStr", "P-Hd" + i);
 				this.ThePlanet[i].RasiNumber = (int)(this.ThePlanet[i].Position / 30.0) + 1;
 				this.ThePlanet[i].RasiName = GetSqlCeData.GetSqlData("RASIS", "Rasi" + this.Language, "IdStr", "RASI" + this.ThePlanet[i].RasiNumber.ToString());
-				this.ThePlanet[i].RasiDegree = Planets.DegreeToString(this.ThePlanet[i].Position - (double)(this.ThePlanet[i].RasiNumber - 1) * 30.0, true);
+				this.ThePlanet[i].RasiDegree = Planets.DegreeToString(this.ThePlanet[i].Position - (this.ThePlanet[i].RasiNumber - 1) * 30.0, true);
 				this.ThePlanet[i].DegreeString = Planets.DegreeToString(this.ThePlanet[i].Position, false);
 				this.ThePlanet[i].RasiStar = GetSqlCeData.GetSqlData("NAKSHATRA", "NAK" + this.Language, "IdStr", "S" + (int)(this.ThePlanet[i].Position * 3.0 / 40.0));
 				this.ThePlanet[i].RasiStarPada = ((int)(Planets.InternalFunction.fract(this.ThePlanet[i].Position * 3.0 / 40.0) * 4.0) + 1).ToString();
@@ -136,7 +136,7 @@ namespace AstrologyMe
 		private int[,] InitilizeSVarhas()
 		{
 			int[,] vargas = new int[23, 12];
-			int[] planetVargas = new int[9];
+			int[] planetVargas;
 			for (int i = 0; i < 23; i++)
 			{
 				if (i != 11 && i != 12 && i != 13)
@@ -173,7 +173,7 @@ namespace AstrologyMe
 				// window that straddles 360° is still found.
 				for (int i = 0; i <= 12; i++)
 				{
-                    double Start = this.ThePlanet[2].Position + (double)i * 30.0 - 15.0;
+                    double Start = this.ThePlanet[2].Position + i * 30.0 - 15.0;
                     double End = Start + 30.0;
                     if (Planets.IsInnerPosition(this.ThePlanet[k].Position, Start, End))
                     {
@@ -189,7 +189,7 @@ namespace AstrologyMe
 				for (int i = 0; i <= 12; i++)
 				{
                     // Same as the Moon-based count, but the slots are centred on row 6.
-                    double Start = this.ThePlanet[6].Position + (double)i * 30.0 - 15.0;
+                    double Start = this.ThePlanet[6].Position + i * 30.0 - 15.0;
                     double End = Start + 30.0;
                     if (Planets.IsInnerPosition(this.ThePlanet[k].Position, Start, End))
                     {
@@ -387,13 +387,13 @@ namespace AstrologyMe
             SolidBrush brush = new SolidBrush(Color.Black);
             // Index 0 of the split result is not drawn; the signs are read from indices 1 to 12,
             // so AstakStr needs at least 13 fields.
-            string[] strArray = AstakStr.Split(new char[] { '·' });
+            string[] strArray = AstakStr.Split('·');
             if (ChartStyle == RasiCharStyle.SouthIndian)
             {
                 // The South chart is a 4×4 grid. Cells are walked clockwise around the border
                 // starting top-left with sign 12, and the four centre cells are left empty.
-                RectangleF rect = new RectangleF(0f, 0f, (float)(bitmap.Width / 4), (float)(bitmap.Height / 4));
-                float cellSize = (float)(bitmap.Width / 4);
+                RectangleF rect = new RectangleF(0f, 0f, bitmap.Width / 4, bitmap.Height / 4);
+                float cellSize = bitmap.Width / 4;
                 graphics.DrawString(strArray[12], drawFont, brush, rect, stringFormat); rect.X += cellSize;
                 graphics.DrawString(strArray[1], drawFont, brush, rect, stringFormat); rect.X += cellSize;
                 graphics.DrawString(strArray[2], drawFont, brush, rect, stringFormat); rect.X += cellSize;
@@ -411,18 +411,18 @@ namespace AstrologyMe
             {
                 // The North chart's fixed anchor points are fractions of the image size, and each
                 // sign's text is centred on its point.
-                graphics.DrawString(strArray[1], drawFont, brush, (float)(bitmap.Width / 2), (float)(bitmap.Height / 4), stringFormat);
-                graphics.DrawString(strArray[2], drawFont, brush, (float)(bitmap.Width / 4), (float)(bitmap.Height / 8), stringFormat);
-                graphics.DrawString(strArray[3], drawFont, brush, (float)(bitmap.Width / 8), (float)(bitmap.Height / 4), stringFormat);
-                graphics.DrawString(strArray[4], drawFont, brush, (float)(bitmap.Width / 4), (float)(bitmap.Height / 2), stringFormat);
-                graphics.DrawString(strArray[5], drawFont, brush, (float)(bitmap.Width / 8), (float)(bitmap.Height * 3 / 4), stringFormat);
-                graphics.DrawString(strArray[6], drawFont, brush, (float)(bitmap.Width / 4), (float)(bitmap.Height * 7 / 8), stringFormat);
-                graphics.DrawString(strArray[7], drawFont, brush, (float)(bitmap.Width / 2), (float)(bitmap.Height * 3 / 4), stringFormat);
-                graphics.DrawString(strArray[8], drawFont, brush, (float)(bitmap.Width * 3 / 4), (float)(bitmap.Height * 7 / 8), stringFormat);
-                graphics.DrawString(strArray[9], drawFont, brush, (float)(bitmap.Width * 7 / 8), (float)(bitmap.Height * 3 / 4), stringFormat);
-                graphics.DrawString(strArray[10], drawFont, brush, (float)(bitmap.Width * 3 / 4), (float)(bitmap.Height / 2), stringFormat);
-                graphics.DrawString(strArray[11], drawFont, brush, (float)(bitmap.Width * 7 / 8), (float)(bitmap.Height / 4), stringFormat);
-                graphics.DrawString(strArray[12], drawFont, brush, (float)(bitmap.Width * 3 / 4), (float)(bitmap.Height / 8), stringFormat);
+                graphics.DrawString(strArray[1], drawFont, brush, bitmap.Width / 2, bitmap.Height / 4, stringFormat);
+                graphics.DrawString(strArray[2], drawFont, brush, bitmap.Width / 4, bitmap.Height / 8, stringFormat);
+                graphics.DrawString(strArray[3], drawFont, brush, bitmap.Width / 8, bitmap.Height / 4, stringFormat);
+                graphics.DrawString(strArray[4], drawFont, brush, bitmap.Width / 4, bitmap.Height / 2, stringFormat);
+                graphics.DrawString(strArray[5], drawFont, brush, bitmap.Width / 8, bitmap.Height * 3 / 4, stringFormat);
+                graphics.DrawString(strArray[6], drawFont, brush, bitmap.Width / 4, bitmap.Height * 7 / 8, stringFormat);
+                graphics.DrawString(strArray[7], drawFont, brush, bitmap.Width / 2, bitmap.Height * 3 / 4, stringFormat);
+                graphics.DrawString(strArray[8], drawFont, brush, bitmap.Width * 3 / 4, bitmap.Height * 7 / 8, stringFormat);
+                graphics.DrawString(strArray[9], drawFont, brush, bitmap.Width * 7 / 8, bitmap.Height * 3 / 4, stringFormat);
+                graphics.DrawString(strArray[10], drawFont, brush, bitmap.Width * 3 / 4, bitmap.Height / 2, stringFormat);
+                graphics.DrawString(strArray[11], drawFont, brush, bitmap.Width * 7 / 8, bitmap.Height / 4, stringFormat);
+                graphics.DrawString(strArray[12], drawFont, brush, bitmap.Width * 3 / 4, bitmap.Height / 8, stringFormat);
             }
             brush.Dispose();
             stringFormat.Dispose();
@@ -450,8 +450,8 @@ namespace AstrologyMe
 				string[] rasiStrings = this.BuildPlanetRasiStr(ChartNo, out rasiValue, RasiCharStyle.SouthIndian);
 				// Element 0 of the built strings is the chart heading, not a sign.
 				RasiHD = rasiStrings[0];
-				RectangleF drawBox = new RectangleF(0f, 0f, (float)(bitmap.Width / 4), (float)(bitmap.Height / 4));
-				float cellSize = (float)(bitmap.Width / 4);
+				RectangleF drawBox = new RectangleF(0f, 0f, bitmap.Width / 4, bitmap.Height / 4);
+				float cellSize = bitmap.Width / 4;
 				this.DrawRasiPlanets(graphics, rasiStrings[12], drawFont, drawBrush, drawBox, stringFormat); drawBox.X += cellSize;
 				this.DrawRasiPlanets(graphics, rasiStrings[1], drawFont, drawBrush, drawBox, stringFormat); drawBox.X += cellSize;
 				this.DrawRasiPlanets(graphics, rasiStrings[2], drawFont, drawBrush, drawBox, stringFormat); drawBox.X += cellSize;
@@ -512,26 +512,21 @@ namespace AstrologyMe
 
 		private void DrawRasiPlanets(Graphics g, string Planets, Font drawFont, SolidBrush drawBrush, RectangleF drawBox, StringFormat format1)
 		{
-			string planetList = Planets;
-			char[] separators = new char[]
-			{
-				'.'
-			};
-			string[] names = planetList.Split(separators);
+			string[] names = Planets.Split('.');
 			// A cell holds a 2×3 grid of names, with a new row after every second name. More than
 			// six names run past the bottom of the cell.
 			int width = (int)drawBox.Width / 2;
 			int height = (int)drawBox.Height / 3;
-			drawBox.Width = (float)width;
-			drawBox.Height = (float)height;
+			drawBox.Width = width;
+			drawBox.Height = height;
 			for (int i = 0; i < names.Length; i++)
 			{
 				g.DrawString(names[i], drawFont, drawBrush, drawBox, format1);
-				drawBox.X += (float)width;
+				drawBox.X += width;
 				if (i == 1 || i == 3 || i == 5)
 				{
-					drawBox.X -= (float)(width * 2);
-					drawBox.Y += (float)height;
+					drawBox.X -= width * 2;
+					drawBox.Y += height;
 				}
 			}
 		}
@@ -611,18 +606,7 @@ namespace AstrologyMe
 					break;
 				}
 			}
-			return string.Concat(new string[]
-			{
-				dasaList[current].DasaName,
-				" -> ",
-				dasaPeriod.DasaName,
-				": ",
-				dasaPeriod.StartDT.ToString("dd-MM-yyyy"),
-				" ... ",
-				dasaPeriod.EndDT.ToString("dd-MM-yyyy"),
-				".  ",
-				dasaPeriod.AgeString
-			});
+			return dasaList[current].DasaName + " -> " + dasaPeriod.DasaName + ": " + dasaPeriod.StartDT.ToString("dd-MM-yyyy") + " ... " + dasaPeriod.EndDT.ToString("dd-MM-yyyy") + ".  " + dasaPeriod.AgeString;
 		}
 
 		public static List<DasaPeriod> BuildAntardasaList(DasaPeriod dasaPeriod, DateTime BirthTime, string Language)
@@ -653,7 +637,7 @@ namespace AstrologyMe
 					// The nine dasa lengths sum to 120 years, so a sub-period lasts main × sub /
 					// 120 years, which is main × sub × 365.25 / 120 = main × sub × 3.04375 days.
 					// For example, Venus within Venus is 20 × 20 × 3.04375 = 1217.5 days.
-					double days = (double)dasaYears[dasaPeriod.DasaNo] * (double)dasaYears[antarDasaNo] * 3.04375;
+					double days = dasaYears[dasaPeriod.DasaNo] * dasaYears[antarDasaNo] * 3.04375;
 					antardasa.EndDT = antardasa.StartDT.AddDays(days);
 					antardasa.AgeString = new Age(antardasa.EndDT - BirthTime, ageFormat).AgeStringLong;
 					antardasa.DasaName = dasaNames[antarDasaNo];
@@ -678,7 +662,7 @@ namespace AstrologyMe
 				int antarDasaNo = dasaPeriod.DasaNo;
 				for (int i = 0; i <= 8; i++)
 				{
-					double days = (double)dasaYears[dasaPeriod.DasaNo] * (double)dasaYears[antarDasaNo] * 3.04375;
+					double days = dasaYears[dasaPeriod.DasaNo] * dasaYears[antarDasaNo] * 3.04375;
 					antardasa.EndDT = antardasa.StartDT.AddDays(days);
 					antardasa.AgeString = new Age(antardasa.EndDT - BirthTime, ageFormat).AgeStringLong;
 					antardasa.DasaName = dasaNames[antarDasaNo];
@@ -731,7 +715,7 @@ namespace AstrologyMe
 			dasaList[0].DasaName = dasaNames[bDasa.DasaNo];
 			dasaList[0].EndDT = dasaList[0].StartDT.AddYears(bDasa.Years);
 			dasaList[0].EndDT = dasaList[0].EndDT.AddMonths(bDasa.Months);
-			dasaList[0].EndDT = dasaList[0].EndDT.AddDays((double)bDasa.Days);
+			dasaList[0].EndDT = dasaList[0].EndDT.AddDays(bDasa.Days);
 			dasaList[0].AgeString = new Age(dasaList[0].EndDT - StartTime, ageFormat).AgeStringLong;
 			int dasaNo = dasaList[0].DasaNo;
 			int index = 1;
@@ -793,7 +777,7 @@ namespace AstrologyMe
 			// The balance is the unpassed share of the full dasa length. With the example above
 			// that is 0.25 × 7 = 1.75 years, so Years = 1. The 0.75 left over becomes 0.75 × 365 /
 			// 30.5 = 8.98, giving Months = 8, and 0.98 × 30.5 gives Days = 29.
-			period = (1.0 - passedFraction) * (double)dasaYears[result.DasaNo];
+			period = (1.0 - passedFraction) * dasaYears[result.DasaNo];
 			// TotalDays is taken from the unsplit years, so it need not equal Years, Months and
 			// Days summed with 30.5-day months.
 			result.TotalDays = (int)(period * 365.25);
@@ -806,12 +790,12 @@ namespace AstrologyMe
 
 		public static PlanetsID BhavaAdhipan(int LagnaRasi, int Bhava)
 		{
-			int num = LagnaRasi + Bhava - 1;
-			if (num > 12)
+			int rasiNumber = LagnaRasi + Bhava - 1;
+			if (rasiNumber > 12)
 			{
-				num -= 12;
+				rasiNumber -= 12;
 			}
-			RasiID rasi = (RasiID)num;
+			RasiID rasi = (RasiID)rasiNumber;
 			PlanetsID result;
 			switch (rasi)
 			{
