@@ -89,7 +89,7 @@ namespace Astrology
         /// </summary>
         private void BuildDasaMatch(Horoscope HoroF, Horoscope HoroM)
         {										
-            List<string> stringArray = GetSqlCeData.GetSqlDataGroup("HEDS", "HED" + Language, "IdStr", "Result", 0, 4);
+            List<string> resultWords = GetSqlCeData.GetSqlDataGroup("HEDS", "HED" + Language, "IdStr", "Result", 0, 4);
             DasaMatch.FemaleDasaList = Horoscope.BuildDasaList(HoroF.BalanceDasa, HoroF.Time, HoroF.Language);
             DasaMatch.MaleDasaList = Horoscope.BuildDasaList(HoroM.BalanceDasa, HoroM.Time, HoroM.Language);
             DasaMatch.DasaOverlapResult = Results.Good;
@@ -112,13 +112,13 @@ namespace Astrology
                             // clash.
                             if (Math.Abs(ts.Days) < 180)
                             {
-                                // The result word from the first entry of the group is added only
-                                // once, on the first clash. Every clash after that just adds its
-                                // pair of period names and start dates.
+                                // The Bad result word is added only once, on the first clash.
+                                // Every clash after that just adds its pair of period names and
+                                // start dates.
                                 if (DasaMatch.DasaOverlapResult == Results.Good)
                                 {
                                     DasaMatch.DasaOverlapResult = Results.Bad;
-                                    DasaMatch.DasaOverlapStr += " " + stringArray[0] + ". ";
+                                    DasaMatch.DasaOverlapStr += " " + resultWords[(int)Results.Bad] + ". ";
                                 }
                                 DasaMatch.DasaOverlapStr += DasaMatch.FemaleDasaList[i].DasaName + ":" + DasaMatch.FemaleDasaList[i].StartDT.ToString("dd-MM-yyyy") + ".." + DasaMatch.MaleDasaList[j].DasaName + ":" + DasaMatch.MaleDasaList[j].StartDT.ToString("dd-MM-yyyy") + ", ";
                             }
@@ -126,11 +126,10 @@ namespace Astrology
                     }
                 }
             }
-            // The result word from the third entry of the group is added only when no clash was
-            // found.
+            // The Good result word is added only when no clash was found.
             if (DasaMatch.DasaOverlapResult == Results.Good)
             {
-                DasaMatch.DasaOverlapStr += " " + stringArray[2] + ".";
+                DasaMatch.DasaOverlapStr += " " + resultWords[(int)Results.Good] + ".";
             }
             DasaMatch.EqualDasaResult = Results.Good;
             DasaMatch.EqualDasaStr = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd114");
@@ -152,7 +151,7 @@ namespace Astrology
                                 if (DasaMatch.EqualDasaResult == Results.Good)
                                 {
                                     DasaMatch.EqualDasaResult = Results.Bad;
-                                    DasaMatch.EqualDasaStr += " " + stringArray[0] + ". ";
+                                    DasaMatch.EqualDasaStr += " " + resultWords[(int)Results.Bad] + ". ";
                                 }
                                 DasaMatch.EqualDasaStr += DasaMatch.MaleDasaList[j].DasaName + ": " + DasaMatch.MaleDasaList[j].StartDT.ToString("dd-MM-yyyy") + "..." + DasaMatch.FemaleDasaList[i].EndDT.ToString("dd-MM-yyyy") + ", ";
                             }
@@ -161,7 +160,7 @@ namespace Astrology
                                 if (DasaMatch.EqualDasaResult == Results.Good)
                                 {
                                     DasaMatch.EqualDasaResult = Results.Bad;
-                                    DasaMatch.EqualDasaStr += " " + stringArray[0] + ". ";
+                                    DasaMatch.EqualDasaStr += " " + resultWords[(int)Results.Bad] + ". ";
                                 }
 
                                 DasaMatch.EqualDasaStr += DasaMatch.MaleDasaList[j].DasaName + ": " + DasaMatch.FemaleDasaList[i].StartDT.ToString("dd-MM-yyyy") + "..." + DasaMatch.MaleDasaList[j].EndDT.ToString("dd-MM-yyyy") + ", ";
@@ -171,7 +170,7 @@ namespace Astrology
                                 if (DasaMatch.EqualDasaResult == Results.Good)
                                 {
                                     DasaMatch.EqualDasaResult = Results.Bad;
-                                    DasaMatch.EqualDasaStr += " " + stringArray[0] + ". ";
+                                    DasaMatch.EqualDasaStr += " " + resultWords[(int)Results.Bad] + ". ";
                                 }
                                 DasaMatch.EqualDasaStr += DasaMatch.MaleDasaList[j].DasaName + ": " + DasaMatch.FemaleDasaList[i].StartDT.ToString("dd-MM-yyyy") + "..." + DasaMatch.FemaleDasaList[i].EndDT.ToString("dd-MM-yyyy") + ", ";
                             }
@@ -181,7 +180,7 @@ namespace Astrology
             }
             if (DasaMatch.EqualDasaResult == Results.Good)
             {
-                DasaMatch.EqualDasaStr += " " + stringArray[2] + ".";
+                DasaMatch.EqualDasaStr += " " + resultWords[(int)Results.Good] + ".";
             }
             // temp is a value type, since its fields are set without new. Each Add stores a copy,
             // so reusing the one local for the second entry leaves the first entry unchanged.
@@ -202,7 +201,7 @@ namespace Astrology
         /// </summary>
         private void BuidPapasamya(Horoscope HoroF, Horoscope HoroM, MatchNeedFlags mFlags)
         {
-            List<string> stringArray = GetSqlCeData.GetSqlDataGroup("HEDS", "HED" + Language, "IdStr", "Result", 0, 4);
+            List<string> resultWords = GetSqlCeData.GetSqlDataGroup("HEDS", "HED" + Language, "IdStr", "Result", 0, 4);
             if (mFlags.RasiBased)
             {
                 // Difference is the groom's total minus the bride's, so its sign matters. The
@@ -304,15 +303,15 @@ namespace Astrology
             }
             else if (PapaSamya.ResultKuja == Results.Good)
             {
-                PapaSamya.ResultKujaStr = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd103") + stringArray[2];
+                PapaSamya.ResultKujaStr = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd103") + resultWords[(int)Results.Good];
             }
             else if (PapaSamya.ResultKuja == Results.Bad)
             {
-                PapaSamya.ResultKujaStr = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd103") + stringArray[0];
+                PapaSamya.ResultKujaStr = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd103") + resultWords[(int)Results.Bad];
             }
             else
             {
-                PapaSamya.ResultKujaStr = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd103") + stringArray[1];
+                PapaSamya.ResultKujaStr = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd103") + resultWords[(int)Results.Average];
             }
             temp.Mach_Type = MatchType.KujaPapa;
             temp.MatchResult = PapaSamya.ResultKuja;
@@ -330,37 +329,37 @@ namespace Astrology
             // the result-word group, so every value these checks return must fall inside that
             // group.
             StarMatch.StarMatchList = new StarMatchEntries[10];
-            List<string> stringArray = GetSqlCeData.GetSqlDataGroup("HEDS", "HED" + Language, "IdStr", "Result", 0, 4);
+            List<string> resultWords = GetSqlCeData.GetSqlDataGroup("HEDS", "HED" + Language, "IdStr", "Result", 0, 4);
             StarMatch.StarMatchList[0].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd143");
             StarMatch.StarMatchList[0].MatchResult = GetRasiPorutham(HoroF.ThePlanet[2].Position, HoroM.ThePlanet[2].Position);
-            StarMatch.StarMatchList[0].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[0].MatchResult];
+            StarMatch.StarMatchList[0].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[0].MatchResult];
             StarMatch.StarMatchList[1].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd150");
             StarMatch.StarMatchList[1].MatchResult = RasiAdhipaPorutham(Planets.GetKingPlanetofRasi(HoroF.ThePlanet[2].RasiNumber), Planets.GetKingPlanetofRasi(HoroM.ThePlanet[2].RasiNumber));
-            StarMatch.StarMatchList[1].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[1].MatchResult];
+            StarMatch.StarMatchList[1].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[1].MatchResult];
             StarMatch.StarMatchList[2].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd151");
             StarMatch.StarMatchList[2].MatchResult = VasyaPorutham(HoroF.ThePlanet[2].RasiNumber, HoroM.ThePlanet[2].RasiNumber);
-            StarMatch.StarMatchList[2].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[2].MatchResult];
+            StarMatch.StarMatchList[2].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[2].MatchResult];
             StarMatch.StarMatchList[3].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd152");
             StarMatch.StarMatchList[3].MatchResult = GanaPorutham(HoroF.Panchanga.Ganam, HoroM.Panchanga.Ganam);
-            StarMatch.StarMatchList[3].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[3].MatchResult];
+            StarMatch.StarMatchList[3].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[3].MatchResult];
             StarMatch.StarMatchList[4].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd153");
             StarMatch.StarMatchList[4].MatchResult = YoniPorutham(HoroF.Panchanga.Yoni, HoroM.Panchanga.Yoni);
-            StarMatch.StarMatchList[4].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[4].MatchResult];
+            StarMatch.StarMatchList[4].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[4].MatchResult];
             StarMatch.StarMatchList[5].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd155");
             StarMatch.StarMatchList[5].MatchResult = DhinaPorutham(HoroF.Panchanga, HoroM.Panchanga);
-            StarMatch.StarMatchList[5].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[5].MatchResult];
+            StarMatch.StarMatchList[5].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[5].MatchResult];
             StarMatch.StarMatchList[6].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd156");
             StarMatch.StarMatchList[6].MatchResult = MahendhraPorutham(HoroF.Panchanga.Star, HoroM.Panchanga.Star);
-            StarMatch.StarMatchList[6].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[6].MatchResult];
+            StarMatch.StarMatchList[6].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[6].MatchResult];
             StarMatch.StarMatchList[7].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd157");
             StarMatch.StarMatchList[7].MatchResult = SthreeDheerghaPorutham(HoroF.Panchanga.Star, HoroM.Panchanga.Star);
-            StarMatch.StarMatchList[7].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[7].MatchResult];
+            StarMatch.StarMatchList[7].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[7].MatchResult];
             StarMatch.StarMatchList[8].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd158");
             StarMatch.StarMatchList[8].MatchResult = RejjuPorutham(HoroF.Panchanga.Star, HoroM.Panchanga.Star);
-            StarMatch.StarMatchList[8].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[8].MatchResult];
+            StarMatch.StarMatchList[8].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[8].MatchResult];
             StarMatch.StarMatchList[9].MatchName = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd159");
             StarMatch.StarMatchList[9].MatchResult = VedhaPorutham(HoroF.Panchanga.Star, HoroM.Panchanga.Star);
-            StarMatch.StarMatchList[9].MatchValueStr = stringArray[(int)StarMatch.StarMatchList[9].MatchResult];
+            StarMatch.StarMatchList[9].MatchValueStr = resultWords[(int)StarMatch.StarMatchList[9].MatchResult];
             // Total adds the integer value of each Results, then it is halved. The bands are below
             // 4 for Bad, 4 to 5 for Average, above 5 and below 7 for Good, and 7 or more for
             // VeryGood.
@@ -387,7 +386,7 @@ namespace Astrology
                 StarMatch.Result = Results.VeryGood;
             }
             StarMatch.ResultHeading = GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd161");
-            StarMatch.ResultString = stringArray[(int)StarMatch.Result];
+            StarMatch.ResultString = resultWords[(int)StarMatch.Result];
             MatchArray temp;
             temp.Mach_Type = MatchType.Star;
             temp.MatchResult = StarMatch.Result;
@@ -836,12 +835,12 @@ namespace Astrology
             // Dividing each longitude in degrees by 30 gives its sign, 0 to 11. The count then
             // runs inclusively from the bride's sign to the groom's, wrapping at 12. For example,
             // f = 100 and m = 20 gives 0 - 3 + 1 = -2, plus 12 = 10, which is Good.
-            int val = (int)(PosMoonM / 30) - (int)(PosMoonF / 30) + 1;
-            if (val < 1)
+            int count = (int)(PosMoonM / 30) - (int)(PosMoonF / 30) + 1;
+            if (count < 1)
             {
-                val += 12;
+                count += 12;
             }
-            switch (val)
+            switch (count)
             {
                 case 1:
                 case 7:
@@ -868,16 +867,16 @@ namespace Astrology
         /// </summary>
         public static MatchNeedFlags GetNeededMatchFlags()
         {
-            MatchNeedFlags GetMatchFlags;
-            GetMatchFlags.FacePage = false;
-            GetMatchFlags.RasiChart = false;
-            GetMatchFlags.NavamsaChart = false;
-            GetMatchFlags.StarMatch = true;
-            GetMatchFlags.Papasamya = true;
-            GetMatchFlags.RasiBased = true;
-            GetMatchFlags.DasaMatch = true;
-            GetMatchFlags.FinalResult = true;
-            return GetMatchFlags;
+            MatchNeedFlags matchNeedFlags;
+            matchNeedFlags.FacePage = false;
+            matchNeedFlags.RasiChart = false;
+            matchNeedFlags.NavamsaChart = false;
+            matchNeedFlags.StarMatch = true;
+            matchNeedFlags.Papasamya = true;
+            matchNeedFlags.RasiBased = true;
+            matchNeedFlags.DasaMatch = true;
+            matchNeedFlags.FinalResult = true;
+            return matchNeedFlags;
         }
     }
 }
