@@ -101,8 +101,8 @@ namespace ProphetME1
             // LatLonTz.Text has the form "lat|lon|tz|", so the first three parts are latitude,
             // longitude and time zone. The trailing '|' adds an empty fourth part.
             string[] MyStr = FullStr.Split('|');
-            AstrologyMe.LatLonLoc frmlatlon = new AstrologyMe.LatLonLoc(MyStr[0], MyStr[1], MyStr[2], comboBoxState.Text, comboBoxDist.Text);
-            HoroM = new AstrologyMe.Horoscope("xxx", true, dateTimePicker1.Value, frmlatlon, Language, isReg);
+            AstrologyMe.LatLonLoc BirthPlace = new AstrologyMe.LatLonLoc(MyStr[0], MyStr[1], MyStr[2], comboBoxState.Text, comboBoxDist.Text);
+            HoroM = new AstrologyMe.Horoscope("xxx", true, dateTimePicker1.Value, BirthPlace, Language, isReg);
             DrawFace();
         }
 
@@ -126,10 +126,10 @@ namespace ProphetME1
             listViewFace.Items.Add(new ListViewItem(new string[] { pnch.StarMis1HD, pnch.StarMis1 }));
             listViewFace.Items.Add(new ListViewItem(new string[] { pnch.StarMis2HD, pnch.StarMis2 }));
             listViewFace.Items.Add(new ListViewItem(new string[] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd22"), AstrologyMe.Horoscope.BalanceDasaStr(HoroM.BalanceDasa, HoroM.Language) }));
-            // The string has the form "heading:value". It must contain a ':' or ss[1] is out of
-            // range.
-            string[] ss = AstrologyMe.Horoscope.NowDasaAntharDasa(HoroM.BalanceDasa, HoroM.Time, HoroM.Language).Split(':');
-            listViewFace.Items.Add(new ListViewItem(new string[] { ss[0], ss[1] }));
+            // The string has the form "heading:value". It must contain a ':' or NowDasa[1] is out
+            // of range.
+            string[] NowDasa = AstrologyMe.Horoscope.NowDasaAntharDasa(HoroM.BalanceDasa, HoroM.Time, HoroM.Language).Split(':');
+            listViewFace.Items.Add(new ListViewItem(new string[] { NowDasa[0], NowDasa[1] }));
             AstrologyMe.MalDateTimeString MalStuff = AstrologyMe.Horoscope.MalDateTimeStr(HoroM.MalDate, HoroM.Language);
             listViewFace.Items.Add(new ListViewItem(new string[] { AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd10"), MalStuff.Date + ", " + MalStuff.Week + ", " + MalStuff.Kalidhinam }));
             listViewFace.Items.Add(new ListViewItem(new string[] { "", MalStuff.Time }));
@@ -181,16 +181,16 @@ namespace ProphetME1
             string[] MyStr = FullStr.Split('|');
             // Only the coordinate text is taken from the label. The state and place names passed
             // here are fixed placeholders.
-            AstrologyMe.LatLonLoc frmlatlon = new AstrologyMe.LatLonLoc(MyStr[0], MyStr[1], MyStr[2], "State", "district");   
-            AstrologyMe.Planets Plnet1 = new AstrologyMe.Planets(frmlatlon);
-            double ThithiV, MoonV, RahuV;
-            ThithiV = Plnet1.MoonRahuKethu(dateTimePicker1.Value, out MoonV, out RahuV);
-            double SunV = Plnet1.Sun(dateTimePicker1.Value);
-            AstrologyMe.Panchaga Panchanga = Plnet1.Panchanga(SunV, ThithiV);
+            AstrologyMe.LatLonLoc BirthPlace = new AstrologyMe.LatLonLoc(MyStr[0], MyStr[1], MyStr[2], "State", "district");   
+            AstrologyMe.Planets PreviewPlanets = new AstrologyMe.Planets(BirthPlace);
+            double MoonV, RahuV, KethuV;
+            MoonV = PreviewPlanets.MoonRahuKethu(dateTimePicker1.Value, out RahuV, out KethuV);
+            double SunV = PreviewPlanets.Sun(dateTimePicker1.Value);
+            AstrologyMe.Panchaga Panchanga = PreviewPlanets.Panchanga(SunV, MoonV);
             AstrologyMe.PanchagaString pnch = AstrologyMe.Horoscope.PanchangaStr(Panchanga, Language);
             labelFace.Font = Font1;
-            // The dasa balance is derived from ThithiV, the first value returned by MoonRahuKethu.
-            labelFace.Text = pnch.Star + ", " + pnch.StarPada + "\r\n" + pnch.Thithi + ", " + pnch.NithayYoga + ", " + pnch.Karanam + "\r\n" + AstrologyMe.Horoscope.BalanceDasaStr(AstrologyMe.Horoscope.GetBalanceDasaPeriod(ThithiV), Language);
+            // The dasa balance is derived from MoonV, the first value returned by MoonRahuKethu.
+            labelFace.Text = pnch.Star + ", " + pnch.StarPada + "\r\n" + pnch.Thithi + ", " + pnch.NithayYoga + ", " + pnch.Karanam + "\r\n" + AstrologyMe.Horoscope.BalanceDasaStr(AstrologyMe.Horoscope.GetBalanceDasaPeriod(MoonV), Language);
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace ProphetME1
             InitValues();
             // This is 2 when the form is scaled at 192 DPI and 1 otherwise. Every column width and
             // image size below is multiplied by it, so a 100-pixel column becomes 200.
-            ScaleW =(int) (this.CurrentAutoScaleDimensions.Width==192? 2:1);
+            ScaleW = this.CurrentAutoScaleDimensions.Width == 192 ? 2 : 1;
 
         }
 
@@ -323,25 +323,25 @@ namespace ProphetME1
                         ImageList imageList1 = new ImageList();
                         // The divisions are drawn in the order 0, 4, 2, 3, 5, 6, 7, 9, 10, 11. The
                         // caption of each item comes back through TopTxt from the same call.
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 0, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 0, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 4, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 4, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 2, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 2, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 3, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 3, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 5, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 5, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 6, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 6, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 7, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 7, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 9, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 9, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 10, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 10, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
-                        imageList1.Images.Add((Image)HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 11, ChStyle, Font1, out TopTxt));
+                        imageList1.Images.Add(HoroM.DrawRasiChart(ImagePath, new Size(200*ScaleW, 200*ScaleW), 11, ChStyle, Font1, out TopTxt));
                         listViewChart.Items.Add(new ListViewItem(TopTxt));
                         // The images were added in the same order as the items, so item i takes
                         // image i. The chart count must stay at 10 on both sides.
@@ -408,11 +408,11 @@ namespace ProphetME1
                         string[] HPlRasiD = HoroM.BuildPlanetsBhavaRasiString(9);
                         for (int i = 0; i < 12; i++)
                         {
-                            // Each string has the form "a?b". An empty second part is shown as
+                            // Each string has the form "a·b". An empty second part is shown as
                             // "-".
-                            string[] Star = HPlRasiD[i].Split('·');
-                            if (Star[1] == string.Empty) Star[1] = "-";
-                            listViewBhava.Items.Add(new ListViewItem(new string[] { (i + 1).ToString(), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,0], false), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,1], false), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,2], false), Star[0], Star[1] }));
+                            string[] RasiPlanets = HPlRasiD[i].Split('·');
+                            if (RasiPlanets[1] == string.Empty) RasiPlanets[1] = "-";
+                            listViewBhava.Items.Add(new ListViewItem(new string[] { (i + 1).ToString(), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,0], false), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,1], false), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,2], false), RasiPlanets[0], RasiPlanets[1] }));
                         }
                         listViewBhava.Visible = true;
                         labelBhavaHD.Visible = true;
@@ -425,29 +425,29 @@ namespace ProphetME1
                         labelShadV.Font = Font2;
                         listViewShedV.Font = Font1;
                         labelShadV.Text = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "HD50") + ", " + AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "P-Hd11");
-                        string[] PvrgasN = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "HD51").Split('·');
+                        string[] VargaCells = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "HD51").Split('·');
                         listViewShedV.Clear();
-                        for (int i = 0; i < 10; i++) listViewShedV.Columns.Add(PvrgasN[i], 50*ScaleW, HorizontalAlignment.Left);
+                        for (int i = 0; i < 10; i++) listViewShedV.Columns.Add(VargaCells[i], 50*ScaleW, HorizontalAlignment.Left);
                         for (int i = 0; i < 23; i++)
                         {
                             // Planet rows 11, 12 and 13 are left out of this table.
                             if (i != 11 && i != 12 && i != 13)
                             {
-                               PvrgasN[0] = HoroM.ThePlanet[i].LongName;
+                               VargaCells[0] = HoroM.ThePlanet[i].LongName;
                                 // Columns 1 to 8 hold a rasi number joined to the short name of
                                 // its lord. Columns 2 and 9 use the SVargas value directly as an
                                 // index into ThePlanet.
-                                PvrgasN[1] = HoroM.SVargas[i, 0] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 0])].ShortName;
-                                PvrgasN[2] = HoroM.ThePlanet[HoroM.SVargas[i, 1]].ShortName;
-                                PvrgasN[3] = HoroM.SVargas[i, 2] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 2])].ShortName;
-                                PvrgasN[4] = HoroM.SVargas[i, 3] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 3])].ShortName;
-                                PvrgasN[5] = HoroM.SVargas[i, 4] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 4])].ShortName;
-                                PvrgasN[6] = HoroM.SVargas[i, 5] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 5])].ShortName;
-                                PvrgasN[7] = HoroM.SVargas[i, 6] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 6])].ShortName;
-                                PvrgasN[8] = HoroM.SVargas[i, 7] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 7])].ShortName;
-                                PvrgasN[9] = HoroM.ThePlanet[HoroM.SVargas[i, 8]].ShortName;
+                                VargaCells[1] = HoroM.SVargas[i, 0] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 0])].ShortName;
+                                VargaCells[2] = HoroM.ThePlanet[HoroM.SVargas[i, 1]].ShortName;
+                                VargaCells[3] = HoroM.SVargas[i, 2] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 2])].ShortName;
+                                VargaCells[4] = HoroM.SVargas[i, 3] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 3])].ShortName;
+                                VargaCells[5] = HoroM.SVargas[i, 4] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 4])].ShortName;
+                                VargaCells[6] = HoroM.SVargas[i, 5] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 5])].ShortName;
+                                VargaCells[7] = HoroM.SVargas[i, 6] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 6])].ShortName;
+                                VargaCells[8] = HoroM.SVargas[i, 7] + "-" + HoroM.ThePlanet[AstrologyMe.Planets.GetKingPlanetofRasi(HoroM.SVargas[i, 7])].ShortName;
+                                VargaCells[9] = HoroM.ThePlanet[HoroM.SVargas[i, 8]].ShortName;
 
-                                listViewShedV.Items.Add(new ListViewItem(PvrgasN));
+                                listViewShedV.Items.Add(new ListViewItem(VargaCells));
                             }
                         }
                         listViewShedV.Visible = true;
@@ -462,26 +462,26 @@ namespace ProphetME1
                         listViewAstakIm.Font = Font1;
                         if (listViewAstakIm.LargeImageList != null) listViewAstakIm.LargeImageList.Dispose();
                         ImageList imageListA = new ImageList();
-                        string[] Pa = HoroM.BuildAshtavargaString(HoroM.AshVarga);
-                        // Pa[0] is the header row and must have 14 '?'-separated fields. Pa[1] to
-                        // Pa[8] are the eight data rows, each with at least 14 fields, because
-                        // Star[13] is read.
-                        string[] KnI = Pa[0].Split('·');
+                        string[] AshtakRows = HoroM.BuildAshtavargaString(HoroM.AshVarga);
+                        // AshtakRows[0] is the header row and must have 14 '·'-separated fields.
+                        // AshtakRows[1] to AshtakRows[8] are the eight data rows, each with at
+                        // least 14 fields, because Row[13] is read.
+                        string[] Header = AshtakRows[0].Split('·');
                         listViewAstakV.Clear();
                         listViewAstakIm.Clear();
                         for (int i = 0; i < 14; i++)
                         {
-                            listViewAstakV.Columns.Add(KnI[i], 40*ScaleW, HorizontalAlignment.Left);
+                            listViewAstakV.Columns.Add(Header[i], 40*ScaleW, HorizontalAlignment.Left);
                         }
                         for (int i = 1; i < 9; i++)
                         {
-                            string[] Star = Pa[i].Split('·');
-                            listViewAstakV.Items.Add(new ListViewItem(Star));
-                            listViewAstakIm.Items.Add(new ListViewItem(Star[0] + " : " + Star[13]));
-                            // Rows start at Pa[1], so the image index is i - 1. It matches the
-                            // image added to imageListA on the same pass.
+                            string[] Row = AshtakRows[i].Split('·');
+                            listViewAstakV.Items.Add(new ListViewItem(Row));
+                            listViewAstakIm.Items.Add(new ListViewItem(Row[0] + " : " + Row[13]));
+                            // Rows start at AshtakRows[1], so the image index is i - 1. It matches
+                            // the image added to imageListA on the same pass.
                             listViewAstakIm.Items[i-1].ImageIndex=i-1;
-                            imageListA.Images.Add((Image)HoroM.DrawAshtakChart(ImagePath, new Size(100*ScaleW, 100*ScaleW), Pa[i], ChStyle, Font1));
+                            imageListA.Images.Add(HoroM.DrawAshtakChart(ImagePath, new Size(100*ScaleW, 100*ScaleW), AshtakRows[i], ChStyle, Font1));
                         }
                         listViewAstakIm.LargeImageList = imageListA;
                         listViewAstakIm.LargeImageList.ImageSize = new Size(100*ScaleW, 100*ScaleW);
@@ -506,7 +506,7 @@ namespace ProphetME1
                         for (int i = 0; i < 3; i++)
                         {
                             // PapaStr[0] to [2] are the table rows. PapaStr[3] is a summary whose
-                            // '?' separators are removed before it is shown in the label.
+                            // '·' separators are removed before it is shown in the label.
                             string[] Str = HoroM.PapaValuesRasi.PapaStr[i].Split('·');
                             listViewPapam.Items.Add(new ListViewItem(Str));
                         }
@@ -558,30 +558,30 @@ namespace ProphetME1
                         // Only Malayalam has its own text columns here. Every other language reads
                         // the ENG columns and uses a Tahoma font, 2 points smaller unless the
                         // language is ENG.
-                        string TamilK=Language;
-                        Font FF=Font1;
+                        string TextLanguage=Language;
+                        Font PredFont=Font1;
                         if (Language!="MAL")
                         {
-                             TamilK = "ENG";
-                             float FFF = FontSize;
-                             if (Language!="ENG")FFF=FontSize-2;
-                            FF=new Font ("Tahoma", FFF, FontStyle.Regular);
+                             TextLanguage = "ENG";
+                             float PredFontSize = FontSize;
+                             if (Language!="ENG")PredFontSize=FontSize-2;
+                            PredFont=new Font ("Tahoma", PredFontSize, FontStyle.Regular);
                         }
-                        textBoxPredMore.Font = FF;
-                        string StrA = AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TamilK, "KeyID", "PanPrd")+"\r\n";
+                        textBoxPredMore.Font = PredFont;
+                        string StrA = AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "PanPrd")+"\r\n";
                       
                         // Star, Thithi, NithayYoga and Week are 0-based, but the keys are 1-based,
                         // hence the + 1. For example, Star 0 gives "Nak1".
-                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TamilK, "KeyID", "Nak" + (HoroM.Panchanga.Star + 1).ToString()) + "\r\n";
-                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TamilK, "KeyID", "Nak" + (HoroM.Panchanga.Star + 1).ToString() + "," + HoroM.Panchanga.StarPada.ToString()) + "\r\n";
-                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TamilK, "KeyID", "TiTi" + (HoroM.Panchanga.Thithi + 1).ToString()) + "\r\n";
+                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Nak" + (HoroM.Panchanga.Star + 1).ToString()) + "\r\n";
+                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Nak" + (HoroM.Panchanga.Star + 1).ToString() + "," + HoroM.Panchanga.StarPada.ToString()) + "\r\n";
+                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "TiTi" + (HoroM.Panchanga.Thithi + 1).ToString()) + "\r\n";
                         // The karanam key is first looked up in the TITHI table by karanam and
                         // thithi, and then used as "Kar" + that value.
                         string StrK = AstrologyMe.GetSqlCeData.GetSqlData("TITHI", "KAR" + HoroM.Panchanga.Karanam + "No", "IdStr", "T" + HoroM.Panchanga.Thithi);
-                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TamilK, "KeyID", "Kar"+StrK) + "\r\n";
-                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TamilK, "KeyID", "Yog" + (HoroM.Panchanga.NithayYoga + 1).ToString()) + "\r\n";
-                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TamilK, "KeyID", "Day" + (HoroM.MalDate.Week + 1).ToString()) + "\r\n";
-                        StrA = StrA + "\r\n" + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TamilK, "KeyID", "Leg" + HoroM.SVargas[0, 0].ToString()) + "\r\n";
+                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Kar"+StrK) + "\r\n";
+                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Yog" + (HoroM.Panchanga.NithayYoga + 1).ToString()) + "\r\n";
+                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Day" + (HoroM.MalDate.Week + 1).ToString()) + "\r\n";
+                        StrA = StrA + "\r\n" + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Leg" + HoroM.SVargas[0, 0].ToString()) + "\r\n";
                         textBoxPredMore.Text = StrA;
                         textBoxPredMore.Visible = true;
                     }
@@ -600,17 +600,17 @@ namespace ProphetME1
             // MyPath is the install folder. The Data and Images subfolders are found relative to
             // it.
             MyPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            Microsoft.Win32.RegistryKey UserForm = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\SoldavoProphetMe\HoroOptions", true);
+            Microsoft.Win32.RegistryKey MyKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\SoldavoProphetMe\HoroOptions", true);
       
             // On first run the key is created and filled with defaults, so the reads below always
             // find a key.
-            if (UserForm == null)
+            if (MyKey == null)
             {
-                UserForm = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\SoldavoProphetMe\HoroOptions");
-                SetHoroscopeDefalultRegistryValus(UserForm);
+                MyKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\SoldavoProphetMe\HoroOptions");
+                SetHoroscopeDefalultRegistryValus(MyKey);
             }
        
-            if (UserForm.GetValue("chStyle", "South Indian").ToString() == "North Indian")
+            if (MyKey.GetValue("chStyle", "South Indian").ToString() == "North Indian")
             {
                 ChStyle = AstrologyMe.RasiCharStyle.NorthIndian;
             }
@@ -619,7 +619,7 @@ namespace ProphetME1
                 ChStyle = AstrologyMe.RasiCharStyle.SouthIndian;
             }
 
-            if (UserForm.GetValue("ChartImage", "With Image").ToString() == "With Image")
+            if (MyKey.GetValue("ChartImage", "With Image").ToString() == "With Image")
             {
                 ChartImage = true;
             }
@@ -631,8 +631,8 @@ namespace ProphetME1
             // both.
             ImagePath = GetRasiChartImagePath();
             isReg = IsRegistered();
-            Language = (string)UserForm.GetValue("Language", "MAL");
-            FontSize = System.Convert.ToSingle(UserForm.GetValue("FontSize", "11"));
+            Language = (string)MyKey.GetValue("Language", "MAL");
+            FontSize = System.Convert.ToSingle(MyKey.GetValue("FontSize", "11"));
             // Unknown language codes fall back to the Malayalam font. Font2 is the same face 2
             // points larger and bold, and is used for headings.
             switch (Language)
@@ -682,8 +682,8 @@ namespace ProphetME1
                 // Setting SelectedItem raises the combo handlers, which reload the place list and
                 // the coordinates. The query below then sets the coordinates again for the saved
                 // place.
-                comboBoxState.SelectedItem = UserForm.GetValue("State", "KERALA").ToString();
-                comboBoxDist.SelectedItem = UserForm.GetValue("District", "TRIVANDRUM").ToString();
+                comboBoxState.SelectedItem = MyKey.GetValue("State", "KERALA").ToString();
+                comboBoxDist.SelectedItem = MyKey.GetValue("District", "TRIVANDRUM").ToString();
                 //Place of Birth
                 myCommand.CommandText = "SELECT * FROM LatLon WHERE (PLACE = @PARA)";
                 // The query reads columns 0 and 1 as state and place and columns 2 to 10 as the
@@ -707,7 +707,7 @@ namespace ProphetME1
                 // Any failure opening or reading the place database ends up here and closes the
                 // form.
                 MessageBox.Show("Install SQL ServerCE 3.5 (file:sqlce.ppc.wce5.armv4i.CAB) to proceed.\r\n. ", "SQL ServerCE 3.5 not found"); 
-                UserForm.Close();
+                MyKey.Close();
                 this.Close(); this.Dispose();
                 return;
             }
@@ -728,9 +728,9 @@ namespace ProphetME1
             #endregion
             // The time was stored with SetValue(DateTime) and is read back as a string. If parsing
             // fails, the picker keeps its current value.
-            try { dateTimePicker1.Value = DateTime.Parse((string)UserForm.GetValue("Time", DateTime.Now)); }
+            try { dateTimePicker1.Value = DateTime.Parse((string)MyKey.GetValue("Time", DateTime.Now)); }
             catch { }
-            UserForm.Close();
+            MyKey.Close();
         }
 
         /// <summary>
