@@ -1085,8 +1085,8 @@ namespace ProphetMobile
                 case 4:
                     if (listViewPapaFM.Visible == false)
                     {
-                        string pmMHd = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd84");
-                        string pmFHd = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd93");
+                        string pmFHd = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd84");
+                        string pmMHd = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd93");
 
                         listViewPapaFM.Clear();
                         listViewPapaM.Clear();
@@ -1096,16 +1096,16 @@ namespace ProphetMobile
                         textBoxPapam.Font = Font1;
 
                         textBoxPapam.Text = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd82") + "\r\n";
-                        // PapaStr[3] holds the total with its '?' separators removed. Entries 0 to
-                        // 2 are split on '?' into the table rows below.
-                        textBoxPapam.Text += pmMHd + ": " + HoroF.PapaValuesRasi.PapaStr[3].Replace("·", "") + "\r\n";
-                        textBoxPapam.Text += pmFHd + ": " + HoroM.PapaValuesRasi.PapaStr[3].Replace("·", "") + "\r\n";
+                        // PapaStr[3] holds the total with its '·' separators removed. Entries 0 to
+                        // 2 are split on '·' into the table rows below.
+                        textBoxPapam.Text += pmFHd + ": " + HoroF.PapaValuesRasi.PapaStr[3].Replace("·", "") + "\r\n";
+                        textBoxPapam.Text += pmMHd + ": " + HoroM.PapaValuesRasi.PapaStr[3].Replace("·", "") + "\r\n";
                         textBoxPapam.Text += MatchR.PapaSamya.ResultKujaStr + ", " + MatchR.PapaSamya.DifferenceStr + "\r\n";
                         textBoxPapam.Text += MatchR.PapaSamya.ResultPapaStr;
 
                         // The numbered columns are house positions. Each split row must line up
                         // with the first heading, the six houses and the last heading.
-                        listViewPapaFM.Columns.Add(pmMHd, 100 * ScaleW, HorizontalAlignment.Left);
+                        listViewPapaFM.Columns.Add(pmFHd, 100 * ScaleW, HorizontalAlignment.Left);
                         listViewPapaFM.Columns.Add("1", 30 * ScaleW, HorizontalAlignment.Left);
                         listViewPapaFM.Columns.Add("2", 30 * ScaleW, HorizontalAlignment.Left);
                         listViewPapaFM.Columns.Add("4", 30 * ScaleW, HorizontalAlignment.Left);
@@ -1120,7 +1120,7 @@ namespace ProphetMobile
                             listViewPapaFM.Items.Add(new ListViewItem(itemss));
                         }
 
-                        listViewPapaM.Columns.Add(pmFHd, 100 * ScaleW, HorizontalAlignment.Left);
+                        listViewPapaM.Columns.Add(pmMHd, 100 * ScaleW, HorizontalAlignment.Left);
                         listViewPapaM.Columns.Add("1", 30 * ScaleW, HorizontalAlignment.Left);
                         listViewPapaM.Columns.Add("2", 30 * ScaleW, HorizontalAlignment.Left);
                         listViewPapaM.Columns.Add("4", 30 * ScaleW, HorizontalAlignment.Left);
