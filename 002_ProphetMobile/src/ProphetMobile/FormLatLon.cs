@@ -438,8 +438,7 @@ namespace ProphetMobile
 				string mypath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 				string path = mypath + @"\Data\Latlon.sdf";
 				// Drops the "GMT" prefix, so "GMT+5:30" becomes "+5:30" and "GMT-4" becomes "-4".
-				string myTZval = comboBoxTZ.Text.Substring(3); 
-				string myTZ = myTZval;
+				string myTZ = comboBoxTZ.Text.Substring(3);
 				// "+5:30" splits into "+5" and "30", giving a signed hour string and 30 minutes.
 				// "-4" has no minute part, so minutes stay 0. The sign is kept only on the hour,
 				// so "GMT-4:30" is stored as "-4" and 30.
@@ -503,13 +502,13 @@ namespace ProphetMobile
 					}
 					finally
 					{
-						if (mycmd != null) ((IDisposable)mycmd).Dispose();
+						mycmd.Dispose();
 					}
 					mycrm.Close();
 				}
 				finally
 				{
-					if (mycrm != null) ((IDisposable)mycrm).Dispose();
+					mycrm.Dispose();
 				}
 			}
 		}
