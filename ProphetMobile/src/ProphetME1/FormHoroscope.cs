@@ -397,20 +397,20 @@ namespace ProphetME1
                         labelBhavaHD.Font = Font2;
                         listViewBhava.Font = Font1;
                         labelBhavaHD.Text = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd39");
-                        string[] HdPlaces = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd40").Split(',');
+                        string[] BhavaHeadings = AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd40").Split(',');
                         listViewBhava.Clear();
-                        listViewBhava.Columns.Add(HdPlaces[0], 20*ScaleW, HorizontalAlignment.Left);
-                        listViewBhava.Columns.Add(HdPlaces[1], 70 * ScaleW, HorizontalAlignment.Left);
-                        listViewBhava.Columns.Add(HdPlaces[2], 70 * ScaleW, HorizontalAlignment.Left);
-                        listViewBhava.Columns.Add(HdPlaces[3], 70 * ScaleW, HorizontalAlignment.Left);
+                        listViewBhava.Columns.Add(BhavaHeadings[0], 20*ScaleW, HorizontalAlignment.Left);
+                        listViewBhava.Columns.Add(BhavaHeadings[1], 70 * ScaleW, HorizontalAlignment.Left);
+                        listViewBhava.Columns.Add(BhavaHeadings[2], 70 * ScaleW, HorizontalAlignment.Left);
+                        listViewBhava.Columns.Add(BhavaHeadings[3], 70 * ScaleW, HorizontalAlignment.Left);
                         listViewBhava.Columns.Add(AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd29"), 50 * ScaleW, HorizontalAlignment.Left);
                         listViewBhava.Columns.Add(AstrologyMe.GetSqlCeData.GetSqlData("HEDS", "HED" + Language, "IdStr", "Hd28"), 100 * ScaleW, HorizontalAlignment.Left);
-                        string[] HPlRasiD = HoroM.BuildPlanetsBhavaRasiString(9);
+                        string[] BhavaRasis = HoroM.BuildPlanetsBhavaRasiString(9);
                         for (int i = 0; i < 12; i++)
                         {
                             // Each string has the form "a·b". An empty second part is shown as
                             // "-".
-                            string[] RasiPlanets = HPlRasiD[i].Split('·');
+                            string[] RasiPlanets = BhavaRasis[i].Split('·');
                             if (RasiPlanets[1] == string.Empty) RasiPlanets[1] = "-";
                             listViewBhava.Items.Add(new ListViewItem(new string[] { (i + 1).ToString(), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,0], false), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,1], false), AstrologyMe.Planets.DegreeToString(HoroM.Bhava[i,2], false), RasiPlanets[0], RasiPlanets[1] }));
                         }

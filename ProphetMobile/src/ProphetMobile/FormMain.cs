@@ -407,9 +407,9 @@ namespace ProphetMobile
             string strLng = "MAL";
             // Unticking every sibling first keeps exactly one language ticked. The text size,
             // chart image and chart style handlers below follow the same pattern.
-            foreach (MenuItem mName in this.menuItemLAN.MenuItems)
+            foreach (MenuItem item in this.menuItemLAN.MenuItems)
             {
-                mName.Checked = false;
+                item.Checked = false;
             }
             ((MenuItem)sender).Checked = true;
             switch (((MenuItem)sender).Text)
@@ -449,9 +449,9 @@ namespace ProphetMobile
 
         private void menuItemTextSize_Click(object sender, EventArgs e)
         {
-            foreach (MenuItem mName in this.menuItemTextSize.MenuItems)
+            foreach (MenuItem item in this.menuItemTextSize.MenuItems)
             {
-                mName.Checked = false;
+                item.Checked = false;
             }
             ((MenuItem)sender).Checked = true;
             RegistryKey MyKey = Registry.CurrentUser.OpenSubKey("Software\\SoldavoProphetMe\\HoroOptions", true);
@@ -467,9 +467,9 @@ namespace ProphetMobile
 
         private void MenuChartImage_Click(object sender, EventArgs e)
         {
-            foreach (MenuItem mName in this.menuItemChImg.MenuItems)
+            foreach (MenuItem item in this.menuItemChImg.MenuItems)
             {
-                mName.Checked = false;
+                item.Checked = false;
             }
             ((MenuItem)sender).Checked = true;
             RegistryKey MyKey = Registry.CurrentUser.OpenSubKey("Software\\SoldavoProphetMe\\HoroOptions", true);
@@ -484,9 +484,9 @@ namespace ProphetMobile
 
         private void menuItemChSty_Click(object sender, EventArgs e)
         {
-            foreach (MenuItem mName in this.menuItemChSty.MenuItems)
+            foreach (MenuItem item in this.menuItemChSty.MenuItems)
             {
-                mName.Checked = false;
+                item.Checked = false;
             }
             ((MenuItem)sender).Checked = true;
             RegistryKey MyKey = Registry.CurrentUser.OpenSubKey("Software\\SoldavoProphetMe\\HoroOptions", true);
@@ -695,9 +695,9 @@ namespace ProphetMobile
 
         private void menuItem2_Click(object sender, EventArgs e)
         {
-            Form FormLatLon = new FormLatLon();
-            FormLatLon.ShowDialog();
-            FormLatLon.Dispose();
+            Form fLatLon = new FormLatLon();
+            fLatLon.ShowDialog();
+            fLatLon.Dispose();
         }
 
  
