@@ -577,8 +577,8 @@ namespace ProphetME1
                         StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "TiTi" + (HoroM.Panchanga.Thithi + 1).ToString()) + "\r\n";
                         // The karanam key is first looked up in the TITHI table by karanam and
                         // thithi, and then used as "Kar" + that value.
-                        string StrK = AstrologyMe.GetSqlCeData.GetSqlData("TITHI", "KAR" + HoroM.Panchanga.Karanam + "No", "IdStr", "T" + HoroM.Panchanga.Thithi);
-                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Kar"+StrK) + "\r\n";
+                        string KaranamNo = AstrologyMe.GetSqlCeData.GetSqlData("TITHI", "KAR" + HoroM.Panchanga.Karanam + "No", "IdStr", "T" + HoroM.Panchanga.Thithi);
+                        StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Kar"+KaranamNo) + "\r\n";
                         StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Yog" + (HoroM.Panchanga.NithayYoga + 1).ToString()) + "\r\n";
                         StrA = StrA + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Day" + (HoroM.MalDate.Week + 1).ToString()) + "\r\n";
                         StrA = StrA + "\r\n" + AstrologyMe.GetSqlCeData.GetSqlDataPrd("GenPhalM",  "Phal" + TextLanguage, "KeyID", "Leg" + HoroM.SVargas[0, 0].ToString()) + "\r\n";

@@ -1116,8 +1116,8 @@ namespace ProphetMobile
 
                         for (int i = 0; i < 3; i++)
                         {
-                            string[] itemss = HoroF.PapaValuesRasi.PapaStr[i].Split('·');
-                            listViewPapaFM.Items.Add(new ListViewItem(itemss));
+                            string[] papaRow = HoroF.PapaValuesRasi.PapaStr[i].Split('·');
+                            listViewPapaFM.Items.Add(new ListViewItem(papaRow));
                         }
 
                         listViewPapaM.Columns.Add(pmMHd, 100 * ScaleW, HorizontalAlignment.Left);
@@ -1131,8 +1131,8 @@ namespace ProphetMobile
 
                         for (int i = 0; i < 3; i++)
                         {
-                            string[] itemss = HoroM.PapaValuesRasi.PapaStr[i].Split('·');
-                            listViewPapaM.Items.Add(new ListViewItem(itemss));
+                            string[] papaRow = HoroM.PapaValuesRasi.PapaStr[i].Split('·');
+                            listViewPapaM.Items.Add(new ListViewItem(papaRow));
                         }
 
                         listViewPapaFM.Visible = true;
